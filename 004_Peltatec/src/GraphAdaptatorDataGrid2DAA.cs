@@ -1,0 +1,55 @@
+using System;
+namespace Peltatec
+{
+	/// <summary>
+	/// Shows the 2DAA matrix with one row from Vector2Di and one row from Scalar2D added
+	/// underneath.
+	/// </summary>
+	public class GraphAdaptatorDataGrid2DAA : GraphAdaptatorDataGrid
+	{
+		public GraphAdaptatorDataGrid2DAA(string name, string description, MatrixType matrixType, Project project, string legend) : base(name, description, matrixType, project, legend)
+		{
+			this._formTitle = XmlLabelHandler.GetMsg("matrice2DAA");
+			this.Legend = XmlLabelHandler.GetMsg("DAALegend");
+			this.ReadOnly = true;
+		}
+		protected override void computeAndDrawGraph(FormGraph formGraph)
+		{
+			MatrixDefault matrixDefault = this.project.Provide(this._matrixType);
+			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 2, matrixDefault.Width);
+			for (int i = 0; i < matrixDefault.Height; i++)
+			{
+				for (int j = 0; j < matrixDefault.Width; j++)
+				{
+					matrixDefault2[i, j] = matrixDefault[i, j];
+				}
+			}
+			VectorDefault vectorDefault = (VectorDefault)this.project.Provide(MatrixType.Vector2Di);
+			for (int i = 0; i < vectorDefault.Height; i++)
+			{
+				// Vector entries are written across the columns. The vector's height must not
+				// exceed the matrix width.
+				matrixDefault2[matrixDefault.Height, i] = vectorDefault[i];
+			}
+			ScalarDefault scalarDefault = (ScalarDefault)this.project.Provide(MatrixType.Scalar2D);
+			// The scalar takes only the first cell of the last row.
+			matrixDefault2[matrixDefault.Height + 1, 0] = scalarDefault.Value;
+			for (int i = 1; i < vectorDefault.Height; i++)
+			{
+				// The rest of the scalar row is filled with float.MaxValue, which marks those
+				// cells as having no value.
+				matrixDefault2[matrixDefault.Height + 1, i] = 3.40282347E+38f;
+			}
+			ElementList elementList = new ElementList();
+			for (int i = 0; i < this.project.ActorList.Count; i++)
+			{
+				elementList.Add(this.project.ActorList[i]);
+			}
+			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text")));
+			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree"), XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree")));
+			matrixDefault2.Type = Peltatec.MatrixType.Matrix2DAA;
+			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix2DAA"));
+			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, this.project.ActorList, 2, 0);
+		}
+	}
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+namespace Peltatec
+{
+	/// <summary>
+	/// Read-only 2MAO matrix with weighted totals. Unlike the 1MAO view, it sums the values
+	/// themselves rather than counting cells.
+	/// </summary>
+	public class GraphAdaptatorDataGrid2MAOR : GraphAdaptatorDataGrid
+	{
+		public GraphAdaptatorDataGrid2MAOR(string name, string description, MatrixType matrixType, Project project, string legend) : base(name, description, matrixType, project, legend)
+		{
+			this._formTitle = XmlLabelHandler.GetMsg("matrice2MAO");
+			string[] array = new string[12];
+			array[0] = XmlLabelHandler.GetMsg("legend2MAO1");
+			array[1] = "\r\n";
+			array[2] = XmlLabelHandler.GetMsg("legend2MAO2");
+			array[3] = "\r\n";
+			array[4] = XmlLabelHandler.GetMsg("legend2MAO3");
+			array[5] = "\r\n";
+			array[6] = XmlLabelHandler.GetMsg("legend2MAO4");
+			array[7] = "\r\n";
+			array[8] = XmlLabelHandler.GetMsg("legend2MAO5");
+			array[9] = "\r\n";
+			array[10] = XmlLabelHandler.GetMsg("legend2MAO6");
+			array[11] = "\r\n";
+			this.Legend = string.Concat(array);
+			this.FloatDisplay = false;
+			this.ReadOnly = true;
+		}
+		protected override void computeAndDrawGraph(FormGraph formGraph)
+		{
+			// This always reads Matrix2MAO, whatever matrix type was passed to the constructor.
+			MatrixDefault matrixDefault = this.project.Provide(MatrixType.Matrix2MAO);
+			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
+			for (int i = 0; i < matrixDefault.Height; i++)
+			{
+				for (int j = 0; j < matrixDefault.Width; j++)
+				{
+					matrixDefault2[i, j] = matrixDefault[i, j];
+				}
+			}
+			for (int i = 0; i < matrixDefault.Height; i++)
+			{
+				float num = 0f;
+				for (int j = 0; j < matrixDefault.Width; j++)
+				{
+					// Absolute values are summed, so positive and negative positions both add to
+					// the actor's total.
+					num += System.Math.Abs(matrixDefault2[i, j]);
+				}
+				matrixDefault2[i, matrixDefault.Width] = num;
+			}
+			for (int i = 0; i < matrixDefault.Width; i++)
+			{
+				float num2 = 0f;
+				float num3 = 0f;
+				for (int j = 0; j < matrixDefault.Height; j++)
+				{
+					if (matrixDefault2[j, i] > 0f)
+					{
+						num2 += matrixDefault2[j, i];
+					}
+					else if (matrixDefault2[j, i] < 0f)
+					{
+						// Negative values accumulate here, so this total is zero or negative.
+						num3 += matrixDefault2[j, i];
+					}
+				}
+				matrixDefault2[matrixDefault.Height, i] = num2;
+				matrixDefault2[matrixDefault.Height + 1, i] = num3;
+				// Subtracting the negative total gives the sum of absolute values. For example, a
+				// column of 2, -3 gives 2 and -3 in the first two rows and 5 in this one.
+				matrixDefault2[matrixDefault.Height + 2, i] = num2 - num3;
+			}
+			// float.MaxValue marks the corner cells where the extra rows meet the extra column and
+			// no value is defined.
+			matrixDefault2[matrixDefault.Height, matrixDefault.Width] = 3.40282347E+38f;
+			matrixDefault2[matrixDefault.Height + 1, matrixDefault.Width] = 3.40282347E+38f;
+			matrixDefault2[matrixDefault.Height + 2, matrixDefault.Width] = 3.40282347E+38f;
+			ElementList elementList = new ElementList();
+			for (int i = 0; i < this.project.ActorList.Count; i++)
+			{
+				elementList.Add(this.project.ActorList[i]);
+			}
+			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
+			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
+			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos")));
+			ElementList elementList2 = new ElementList();
+			for (int j = 0; j < this.project.ObjectiveList.Count; j++)
+			{
+				elementList2.Add(this.project.ObjectiveList[j]);
+			}
+			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
+			// The type is set to Matrix2MAOR rather than Matrix2MAO, so the grid can tell this
+			// view apart from the editable one.
+			matrixDefault2.Type = Peltatec.MatrixType.Matrix2MAOR;
+			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix2MAO"));
+			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
+		}
+	}
+}
