@@ -130,9 +130,23 @@ namespace ExcelDocumentEditor
             open_doc = visible;
         }
 
+        /// <summary>
+        /// Zona usada de la hoja: X/Y primera columna/fila con un valor, Right/Bottom última columna/fila (base 0).
+        /// </summary>
         public Rectangle GetPossibleRectangle()
         {
-            return new Rectangle(0, 0, 1, 1);
+            int firstX = int.MaxValue, firstY = int.MaxValue, lastX = -1, lastY = -1;
+            foreach (Cell c in sheetdata.Descendants<Cell>())
+            {
+                if (CellText(c) == "") continue;
+                Tuple<int, int> xy = cellReferenceToIntValues(c.CellReference);
+                firstX = Math.Min(firstX, xy.Item1);
+                firstY = Math.Min(firstY, xy.Item2);
+                lastX = Math.Max(lastX, xy.Item1);
+                lastY = Math.Max(lastY, xy.Item2);
+            }
+            if (lastX < 0) return new Rectangle(0, 0, 0, 0);
+            return new Rectangle(firstX, firstY, lastX - firstX, lastY - firstY);
         }
 
         /// <summary>
@@ -546,7 +560,10 @@ namespace ExcelDocumentEditor
         /// <param name="firstX">Primera columna a tomar como referencia</param>
         /// <param name="lastX">Última columna a tomar como referencia</param> 
         public void UniformizeCellsWidth(int firstX, int lastX)
-        {           
+        {
+            double width = 0;
+            for (int x = firstX; x <= lastX; x++) width = Math.Max(width, ColumnTextWidth(x));
+            for (int x = firstX; x <= lastX; x++) SetColumnWidth(x, width);
         }
 
         /// <summary>
@@ -555,7 +572,52 @@ namespace ExcelDocumentEditor
         /// <param name="firstX">Primera columna a ajustar</param>
         /// <param name="lastX">Última columna a ajustar</param>
         public void AdjustsSeparetelyCellsWidth(int firstX, int lastX)
-        {            
+        {
+            for (int x = firstX; x <= lastX; x++) SetColumnWidth(x, ColumnTextWidth(x));
+        }
+
+        /// <summary>
+        /// Ancho (en caracteres) del texto más largo de la columna, con un margen.
+        /// </summary>
+        private double ColumnTextWidth(int x)
+        {
+            int length = 0;
+            foreach (Cell c in sheetdata.Descendants<Cell>())
+            {
+                if (cellReferenceToIntValues(c.CellReference).Item1 == x) length = Math.Max(length, CellText(c).Length);
+            }
+            return length + 2;
+        }
+
+        /// <summary>
+        /// Texto de una celda ("" si está vacía), leído en SharedStrings cuando hace falta.
+        /// </summary>
+        private string CellText(Cell c)
+        {
+            if (c.CellValue == null) return "";
+            if (c.DataType != null && c.DataType == CellValues.SharedString && workbookPart.SharedStringTablePart != null)
+                return workbookPart.SharedStringTablePart.SharedStringTable.ElementAt(Convert.ToInt32(c.CellValue.Text)).InnerText;
+            return c.CellValue.Text;
+        }
+
+        /// <summary>
+        /// Fija el ancho de una columna (el elemento Columns va antes de SheetData).
+        /// </summary>
+        private void SetColumnWidth(int x, double width)
+        {
+            Worksheet worksheet = worksheetPart.Worksheet;
+            Columns columns = worksheet.GetFirstChild<Columns>();
+            if (columns == null) columns = worksheet.InsertBefore(new Columns(), sheetdata);
+            uint index = (uint)(x + 1);
+            Column column = columns.Elements<Column>().FirstOrDefault(c => c.Min.Value == index);
+            if (column == null)
+            {
+                column = new Column() { Min = index, Max = index };
+                Column next = columns.Elements<Column>().FirstOrDefault(c => c.Min.Value > index);
+                if (next == null) columns.Append(column); else columns.InsertBefore(column, next);
+            }
+            column.Width = width;
+            column.CustomWidth = true;
         }
         
         /// <summary>

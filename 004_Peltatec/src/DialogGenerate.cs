@@ -1787,7 +1787,7 @@ namespace Peltatec
 					   wordEditor.NewLine();
 				    }
 
-					((GraphAdaptatorBalance)graphAdaptator).Title =	(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.desactivateRepresentation)?
+					((GraphAdaptatorBalance)graphAdaptator).Title =	(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.longRepresentation)?
 						XmlLabelHandler.GetMsg("objectif")+" : "+((Objective)_project.ObjectiveList[objectiveIndex]).LongLabel:
 						(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.shortRepresentation)?
 						XmlLabelHandler.GetMsg("objectif")+" : "+((Objective)_project.ObjectiveList[objectiveIndex]).ShortLabel: 
@@ -1823,7 +1823,7 @@ namespace Peltatec
 					    wordEditor.WriteLn(graphAdaptator.FormTitle+" - "+XmlLabelHandler.GetMsg("objectif")+" : "+((Objective)_project.ObjectiveList[objectiveIndex]).LongLabel);
 					    wordEditor.NewLine();
 				    }						
-					((GraphAdaptatorBalance)graphAdaptator).Title =	(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.desactivateRepresentation)?
+					((GraphAdaptatorBalance)graphAdaptator).Title =	(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.longRepresentation)?
 						XmlLabelHandler.GetMsg("objectif")+" : "+((Objective)_project.ObjectiveList[objectiveIndex]).LongLabel:
 						(((GraphAdaptatorBalance)graphAdaptator).LongTitle == DialogRepresentationSelection.RepresentationType.shortRepresentation)?
 						XmlLabelHandler.GetMsg("objectif")+" : "+((Objective)_project.ObjectiveList[objectiveIndex]).ShortLabel: 

@@ -605,15 +605,15 @@ namespace Peltatec
 			{
 				GraphAdaptatorHisto myAdaptator	= (GraphAdaptatorHisto)this._adaptator;
 
-				checkBoxHistoLinks.Checked		= Peltatec.GraphAdaptatorHisto.ShowLabels;
-				checkBoxHistoAliasing.Checked	= Peltatec.GraphAdaptatorHisto.HighQualityRendering;
-				checkBoxHistoGrille.Checked		= Peltatec.GraphAdaptatorHisto.ShowGrid;
-				this.comboBoxHisto.SelectedIndex= Peltatec.GraphAdaptatorHisto.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
+				checkBoxHistoLinks.Checked		= global::Peltatec.GraphAdaptatorHisto.ShowLabels;
+				checkBoxHistoAliasing.Checked	= global::Peltatec.GraphAdaptatorHisto.HighQualityRendering;
+				checkBoxHistoGrille.Checked		= global::Peltatec.GraphAdaptatorHisto.ShowGrid;
+				this.comboBoxHisto.SelectedIndex= global::Peltatec.GraphAdaptatorHisto.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
 												 comboBoxHisto.Items.IndexOf(XmlLabelHandler.GetMsg("longLabel"))
-												 : Peltatec.GraphAdaptatorHisto.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
+												 : global::Peltatec.GraphAdaptatorHisto.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
 												 comboBoxHisto.Items.IndexOf(XmlLabelHandler.GetMsg("shortLabel")) 
 												 : comboBoxHisto.Items.IndexOf(XmlLabelHandler.GetMsg("Numero"));
-				_histoFont						= Peltatec.GraphAdaptatorHisto.Font;
+				_histoFont						= global::Peltatec.GraphAdaptatorHisto.Font;
 
 				this.textBoxRepresentation.Text	= XmlLabelHandler.GetMsg("Histo");
 			}
@@ -622,16 +622,16 @@ namespace Peltatec
 			{
 				GraphAdaptatorGraph myAdaptator	= (GraphAdaptatorGraph)this._adaptator;
 
-				checkBoxAnticrenGraph.Checked	= Peltatec.GraphAdaptatorGraph.HighQuality;
-				checkBoxShadowsGraph.Checked	= Peltatec.GraphAdaptatorGraph.ShowShadows;
-				checkBoxBorderGraph.Checked		= Peltatec.GraphAdaptatorGraph.ShowLabelBorder;
-				checkBoxGraphWeights.Checked	= Peltatec.GraphAdaptatorGraph.ShowArcValue;
-				comboBoxLibelleLongGraph.SelectedIndex	= Peltatec.GraphAdaptatorGraph.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
+				checkBoxAnticrenGraph.Checked	= global::Peltatec.GraphAdaptatorGraph.HighQuality;
+				checkBoxShadowsGraph.Checked	= global::Peltatec.GraphAdaptatorGraph.ShowShadows;
+				checkBoxBorderGraph.Checked		= global::Peltatec.GraphAdaptatorGraph.ShowLabelBorder;
+				checkBoxGraphWeights.Checked	= global::Peltatec.GraphAdaptatorGraph.ShowArcValue;
+				comboBoxLibelleLongGraph.SelectedIndex	= global::Peltatec.GraphAdaptatorGraph.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
 															comboBoxLibelleLongGraph.Items.IndexOf(XmlLabelHandler.GetMsg("longLabel"))
-															: Peltatec.GraphAdaptatorGraph.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
+															: global::Peltatec.GraphAdaptatorGraph.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
 															comboBoxLibelleLongGraph.Items.IndexOf(XmlLabelHandler.GetMsg("shortLabel"))
 															: comboBoxLibelleLongGraph.Items.IndexOf(XmlLabelHandler.GetMsg("Numero"));
-				this._graphFont					= Peltatec.GraphAdaptatorGraph.Font;
+				this._graphFont					= global::Peltatec.GraphAdaptatorGraph.Font;
 
 				// The current percentage is added as an extra item so that it can be selected even
 				// when it is not one of the preset values. Reopening the dialog can add the same
@@ -647,17 +647,17 @@ namespace Peltatec
 			{
 				GraphAdaptatorPlan myAdaptator	= (GraphAdaptatorPlan)this._adaptator;
 
-				checkBoxAnticren.Checked		= Peltatec.GraphAdaptatorPlan.HighQuality;
-				checkBoxLabelBorder.Checked		= Peltatec.GraphAdaptatorPlan.ShowLabelBorder;
-				checkBoxGrid.Checked			= Peltatec.GraphAdaptatorPlan.ShowGrid;
-				checkBoxPlanBounds.Checked		= Peltatec.GraphAdaptatorPlan.ShowPlanBounds;
-				this.checkBoxShadows.Checked	= Peltatec.GraphAdaptatorPlan.ShowShadows;
-				this.comboBoxLibeléLong.SelectedIndex = Peltatec.GraphAdaptatorPlan.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
+				checkBoxAnticren.Checked		= global::Peltatec.GraphAdaptatorPlan.HighQuality;
+				checkBoxLabelBorder.Checked		= global::Peltatec.GraphAdaptatorPlan.ShowLabelBorder;
+				checkBoxGrid.Checked			= global::Peltatec.GraphAdaptatorPlan.ShowGrid;
+				checkBoxPlanBounds.Checked		= global::Peltatec.GraphAdaptatorPlan.ShowPlanBounds;
+				this.checkBoxShadows.Checked	= global::Peltatec.GraphAdaptatorPlan.ShowShadows;
+				this.comboBoxLibeléLong.SelectedIndex = global::Peltatec.GraphAdaptatorPlan.LongTitle==DialogRepresentationSelection.RepresentationType.longRepresentation ? 
 														 comboBoxLibeléLong.Items.IndexOf(XmlLabelHandler.GetMsg("longLabel")) 
-														 : Peltatec.GraphAdaptatorPlan.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
+														 : global::Peltatec.GraphAdaptatorPlan.LongTitle==DialogRepresentationSelection.RepresentationType.shortRepresentation ? 
 														 comboBoxLibeléLong.Items.IndexOf(XmlLabelHandler.GetMsg("shortLabel")) 
 														 : comboBoxLibeléLong.Items.IndexOf(XmlLabelHandler.GetMsg("Numero"));
-				_planFont						= Peltatec.GraphAdaptatorPlan.Font;
+				_planFont						= global::Peltatec.GraphAdaptatorPlan.Font;
 				checkBoxPlanCut.Checked			= myAdaptator.UseCut;
 
 				this.textBoxRepresentation.Text	= XmlLabelHandler.GetMsg("Map");
@@ -728,18 +728,18 @@ namespace Peltatec
 			// These are static settings, so they apply to every matrix view at once. The adapter
 			// argument is not used.
 			GraphAdaptatorDataGrid.Alternating			= this.checkBoxInterlaced.Checked;
-			Peltatec.GraphAdaptatorDataGrid.LongTitleColumn	= this.comboBoxTitleColumn.Text == XmlLabelHandler.GetMsg("longLabel")? 
-															  Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
+			global::Peltatec.GraphAdaptatorDataGrid.LongTitleColumn	= this.comboBoxTitleColumn.Text == XmlLabelHandler.GetMsg("longLabel")? 
+															  global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
 															  comboBoxTitleColumn.Text == XmlLabelHandler.GetMsg("shortLabel")? 
-															  Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
-															  Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
-			Peltatec.GraphAdaptatorDataGrid.LongTitleRow	= this.comboBoxTitleRow.Text == XmlLabelHandler.GetMsg("longLabel")?
-														  Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
+															  global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
+															  global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+			global::Peltatec.GraphAdaptatorDataGrid.LongTitleRow	= this.comboBoxTitleRow.Text == XmlLabelHandler.GetMsg("longLabel")?
+														  global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
 														  comboBoxTitleRow.Text == XmlLabelHandler.GetMsg("shortLabel")? 
-														  Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
-														  Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+														  global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
+														  global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
 			GraphAdaptatorDataGrid.ShowLegend			= this.checkBoxShowLegend.Checked;
-			Peltatec.GraphAdaptatorDataGrid.Font			= this._matrixFont;
+			global::Peltatec.GraphAdaptatorDataGrid.Font			= this._matrixFont;
 
 			// Only the grids that have an open FormGraphDataGrid are refreshed. Adaptors without a
 			// linked form keep the new settings until they are next adapted.
@@ -762,14 +762,14 @@ namespace Peltatec
 		/// Dessine la représentation graphique "balance".
 		/// </summary>
 		/// <param name="balanceAdaptator">Référence vers l'adaptateur.</param>
-		private void DrawBalance(Peltatec.GraphAdaptatorBalance balanceAdaptator)
+		private void DrawBalance(global::Peltatec.GraphAdaptatorBalance balanceAdaptator)
 		{
 			balanceAdaptator.AntiAliasing = this.checkBoxAntiAliasing.Checked ;
 			balanceAdaptator.LongTitle	= this.comboBoxLongTitle.Text == XmlLabelHandler.GetMsg("longLabel")? 
-										  Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
+										  global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : 
 										  comboBoxLongTitle.Text == XmlLabelHandler.GetMsg("shortLabel")? 
-										  Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
-										  Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+										  global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : 
+										  global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
 			balanceAdaptator.Font		= this._balanceFont;
 			
 			// A new dialog adds the selected objective, but only while the combo is enabled. A
@@ -788,10 +788,10 @@ namespace Peltatec
 		/// Dessine la représentation graphique "plan stratégique".
 		/// </summary>
 		/// <param name="adaptatorPlan">Référence de l'adaptator.</param>
-		private void DrawPlan(Peltatec.GraphAdaptatorPlan adaptatorPlan)
+		private void DrawPlan(global::Peltatec.GraphAdaptatorPlan adaptatorPlan)
 		{
 			GraphAdaptatorPlan.HighQuality		= this.checkBoxAnticren.Checked;
-			Peltatec.GraphAdaptatorPlan.LongTitle	= this.comboBoxLibeléLong.Text == XmlLabelHandler.GetMsg("longLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxLibeléLong.Text == XmlLabelHandler.GetMsg("shortLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+			global::Peltatec.GraphAdaptatorPlan.LongTitle	= this.comboBoxLibeléLong.Text == XmlLabelHandler.GetMsg("longLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxLibeléLong.Text == XmlLabelHandler.GetMsg("shortLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
 			GraphAdaptatorPlan.ShowLabelBorder	= this.checkBoxLabelBorder.Checked;
 			GraphAdaptatorPlan.ShowGrid			= this.checkBoxGrid.Checked;
 			GraphAdaptatorPlan.ShowPlanBounds	= this.checkBoxPlanBounds.Checked;
@@ -827,7 +827,7 @@ namespace Peltatec
 			GraphAdaptatorHisto.ShowGrid				= this.checkBoxHistoGrille.Checked;
 			GraphAdaptatorHisto.ShowLabels				= this.checkBoxHistoLinks.Checked;
 			GraphAdaptatorHisto.HighQualityRendering	= this.checkBoxHistoAliasing.Checked;
-			Peltatec.GraphAdaptatorHisto.LongTitle		= this.comboBoxHisto.Text == XmlLabelHandler.GetMsg("longLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxHisto.Text == XmlLabelHandler.GetMsg("shortLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+			global::Peltatec.GraphAdaptatorHisto.LongTitle		= this.comboBoxHisto.Text == XmlLabelHandler.GetMsg("longLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxHisto.Text == XmlLabelHandler.GetMsg("shortLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
 			GraphAdaptatorHisto.Font					= this._histoFont;
 
 			// Refreshes every histogram that has an open FormGraphHisto.
@@ -853,12 +853,12 @@ namespace Peltatec
 		/// <param name="adaptatorGraph">Référence vers l'adaptateur.</param>
 		private void DrawGraph(GraphAdaptatorGraph adaptatorGraph)
 		{
-			Peltatec.GraphAdaptatorGraph.HighQuality		= checkBoxAnticrenGraph.Checked ;
-			Peltatec.GraphAdaptatorGraph.LongTitle		= this.comboBoxLibelleLongGraph.Text == XmlLabelHandler.GetMsg("longLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxLibelleLongGraph.Text == XmlLabelHandler.GetMsg("shortLabel")? Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
-			Peltatec.GraphAdaptatorGraph.ShowLabelBorder	= checkBoxBorderGraph.Checked;
-			Peltatec.GraphAdaptatorGraph.ShowShadows		= checkBoxShadowsGraph.Checked;
-			Peltatec.GraphAdaptatorGraph.Font				= this._graphFont;
-			Peltatec.GraphAdaptatorGraph.ShowArcValue		= checkBoxGraphWeights.Checked;
+			global::Peltatec.GraphAdaptatorGraph.HighQuality		= checkBoxAnticrenGraph.Checked ;
+			global::Peltatec.GraphAdaptatorGraph.LongTitle		= this.comboBoxLibelleLongGraph.Text == XmlLabelHandler.GetMsg("longLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.longRepresentation : comboBoxLibelleLongGraph.Text == XmlLabelHandler.GetMsg("shortLabel")? global::Peltatec.DialogRepresentationSelection.RepresentationType.shortRepresentation : global::Peltatec.DialogRepresentationSelection.RepresentationType.numberRepresentation;
+			global::Peltatec.GraphAdaptatorGraph.ShowLabelBorder	= checkBoxBorderGraph.Checked;
+			global::Peltatec.GraphAdaptatorGraph.ShowShadows		= checkBoxShadowsGraph.Checked;
+			global::Peltatec.GraphAdaptatorGraph.Font				= this._graphFont;
+			global::Peltatec.GraphAdaptatorGraph.ShowArcValue		= checkBoxGraphWeights.Checked;
 			// The percentage text must end with one character to drop, the '%'. For example, "80%"
 			// gives 80. Text without a trailing '%' loses its last digit, and text that is not a
 			// number makes int.Parse throw; buttonOk_Click then shows the message and the dialog

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Timers;
 
 using ExcelDocumentEditor;
-using MODialog;
 using WordDocumentEditor;
 
 namespace Peltatec

@@ -13,7 +13,7 @@ namespace Peltatec
 	/// <summary>
 	/// Summary description for FormGraphBalance.
 	/// </summary>
-	public class FormGraphBalance : Peltatec.FormGraph
+	public class FormGraphBalance : global::Peltatec.FormGraph
 	{
 		#region  Type Declarations
 		private const int _underBalance = 30;

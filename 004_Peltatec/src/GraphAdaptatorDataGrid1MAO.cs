@@ -90,7 +90,7 @@ namespace Peltatec
 				elementList2.Add(this.project.ObjectiveList[k]);
 			}
 			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
-			matrixDefault2.Type = Peltatec.MatrixType.Matrix1MAO;
+			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix1MAO;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix1MAO"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
 		}

@@ -47,7 +47,7 @@ namespace Peltatec
 			}
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree"), XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree")));
-			matrixDefault2.Type = Peltatec.MatrixType.Matrix2DAA;
+			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix2DAA;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix2DAA"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, this.project.ActorList, 2, 0);
 		}

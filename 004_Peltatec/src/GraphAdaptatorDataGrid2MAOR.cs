@@ -94,7 +94,7 @@ namespace Peltatec
 			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
 			// The type is set to Matrix2MAOR rather than Matrix2MAO, so the grid can tell this
 			// view apart from the editable one.
-			matrixDefault2.Type = Peltatec.MatrixType.Matrix2MAOR;
+			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix2MAOR;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix2MAO"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
 		}

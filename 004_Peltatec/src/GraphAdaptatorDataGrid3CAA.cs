@@ -47,7 +47,7 @@ namespace Peltatec
 			}
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridCAA.Text"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridCAA.Text")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorCAA.Degree"), XmlLabelHandler.GetMsg("GraphAdaptatorCAA.Degree")));
-			matrixDefault2.Type = Peltatec.MatrixType.Matrix3CAA;
+			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix3CAA;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix3CAA"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, this.project.ActorList, 2, 0);
 		}

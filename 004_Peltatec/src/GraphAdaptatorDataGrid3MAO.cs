@@ -75,7 +75,7 @@ namespace Peltatec
 				elementList2.Add(this.project.ObjectiveList[k]);
 			}
 			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob")));
-			matrixDefault2.Type = Peltatec.MatrixType.Matrix3MAO;
+			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix3MAO;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix3MAO"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
 		}

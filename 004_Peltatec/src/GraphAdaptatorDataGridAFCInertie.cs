@@ -46,7 +46,7 @@ namespace Peltatec
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EV"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EigenValues")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul")));
-			matrixDefault.Type = Peltatec.MatrixType.MatrixAFC;
+			matrixDefault.Type = global::Peltatec.MatrixType.MatrixAFC;
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault, elementList2, elementList, 0, 0);
 		}
 		private MatrixDefault CreateMatrix()

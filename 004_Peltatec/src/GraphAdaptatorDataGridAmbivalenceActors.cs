@@ -33,7 +33,7 @@ namespace Peltatec
 			}
 			// The grid type is given as Vector1EQ even though the table combines all three
 			// vectors.
-			matrixDefault.Type = Peltatec.MatrixType.Vector1EQ;
+			matrixDefault.Type = global::Peltatec.MatrixType.Vector1EQ;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("AmbivalenceActors"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault, this.project.ActorList, elementList, 0, 0);
 		}

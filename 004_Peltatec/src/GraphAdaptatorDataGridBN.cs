@@ -55,7 +55,7 @@ namespace Peltatec
 				elementList.Add(this.project.ActorList[i]);
 			}
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridBN.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridBN.SumRows")));
-			matrixDefault2.Type = Peltatec.MatrixType.MatrixBN;
+			matrixDefault2.Type = global::Peltatec.MatrixType.MatrixBN;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("MatrixBN"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, this.project.ActorList, elementList, 0, 1);
 		}

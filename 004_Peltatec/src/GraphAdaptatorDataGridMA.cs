@@ -52,7 +52,7 @@ namespace Peltatec
 				elementList2.Add(this.project.ActorList[i]);
 			}
 			elementList2.Add(new Element("IMAXi", "IMAXi"));
-			matrixDefault2.Type = Peltatec.MatrixType.MatrixMA;
+			matrixDefault2.Type = global::Peltatec.MatrixType.MatrixMA;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("MatrixMMIDI"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 1, 1);
 		}

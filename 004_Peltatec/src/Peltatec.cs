@@ -1584,7 +1584,7 @@ namespace Peltatec
 
 		private void menuItemFilePrint_Click(object sender, System.EventArgs e)
 		{
-            project.WndOpen(WndType.GenerateReportFrame, project,true);
+            project.WndOpen(WndType.DialogGenerate, project,true);
 		}
 
 		private void menuItemFileQuit_Click(object sender, System.EventArgs e)
@@ -1594,7 +1594,7 @@ namespace Peltatec
 		
 		private void menuItemGenerateReport_Click(object sender, System.EventArgs e)
 		{
-			project.WndOpen(WndType.GenerateReportFrame, project);
+			project.WndOpen(WndType.DialogGenerate, project);
 		}
 
 		/// <summary>
@@ -1615,7 +1615,7 @@ namespace Peltatec
 				_MAOSauv=(Matrix2MAO)project.Provide(MatrixType.Matrix2MAO).Clone();
 				_hasChangedSauv=project.HasChanged;
 				_filenameSauv=project.FileName;
-				project.WndOpen(WndType.ActorSimulationFrame,project);
+				project.WndOpen(WndType.DialogSimulation,project);
 			}
 			catch (Exception ex)
 			{
@@ -2036,12 +2036,12 @@ namespace Peltatec
 			if (project.UserList==null)
 				project.WndOpen(WndType.DialogUserList,null);
 			else
-				project.WndOpen(WndType.UserListFrame,project);
+				project.WndOpen(WndType.DialogUserList,project);
 		}
 
 		private void menuItemSynthese_Click(object sender, System.EventArgs e)
 		{
-			project.WndOpen(WndType.ResultSummaryFrame,project);
+			project.WndOpen(WndType.DialogGeneralSummary,project);
 		}
 		#endregion
 		
@@ -2680,7 +2680,7 @@ namespace Peltatec
 		/// </summary>
 		public void FilePrintCourantWindows(PrintDialog printDialog)
 		{
-			project.WndOpen(WndType.GenerateReportFrame, project,true);
+			project.WndOpen(WndType.DialogGenerate, project,true);
 		}
 
 		#endregion
@@ -2726,7 +2726,7 @@ namespace Peltatec
 		{
 			try
 			{
-				project.WndOpen(WndType.ActorListFrame, project);
+				project.WndOpen(WndType.DialogActorList, project);
 				
 			}
 			catch(Exception)
@@ -2752,7 +2752,7 @@ namespace Peltatec
 		{
 			try
 			{
-				project.WndOpen(WndType.ObjectiveListFrame, project);
+				project.WndOpen(WndType.DialogObjectiveList, project);
 				
 			}
 			catch(Exception)

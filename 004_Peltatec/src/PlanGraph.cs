@@ -35,12 +35,12 @@ namespace Peltatec
 
             // Labels are cleared before new ones are added, so a redraw replaces the previous
             // point set instead of stacking on top of it.
-            _lnkGraph.LabelsClear();
+            ((FormGraphPlan)_lnkGraph).LabelsClear();
             // Clicks on the plane are routed to the project. The test plan sets no click delegate,
             // property delegate or help.
-            _lnkGraph.ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
-            _lnkGraph.XAxisCaption = XmlLabelHandler.GetMsg("PlanDI.Dependance");
-            _lnkGraph.YAxisCaption = XmlLabelHandler.GetMsg("PlanDI.Influence");
+            ((FormGraphPlan)_lnkGraph).ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
+            ((FormGraphPlan)_lnkGraph).XAxisCaption = XmlLabelHandler.GetMsg("PlanDI.Dependance");
+            ((FormGraphPlan)_lnkGraph).YAxisCaption = XmlLabelHandler.GetMsg("PlanDI.Influence");
 
             // The same three-way label choice appears in every plan. Any mode other than long or
             // short falls to numbered labels.
@@ -74,8 +74,8 @@ namespace Peltatec
 
             // Labels are added in one batch after the list is fully built, and drawGraph comes
             // last so it sees the labels, delegates and help already set.
-            _lnkGraph.LabelsAdd(texts);
-            _lnkGraph.PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
+            ((FormGraphPlan)_lnkGraph).LabelsAdd(texts);
+            ((FormGraphPlan)_lnkGraph).PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
 
             // on ajoute l'aide
             InterfaceHelp.DynamicHelp(_lnkGraph, XmlLabelHandler.GetMsg("PlanDI.help"));
@@ -121,8 +121,8 @@ namespace Peltatec
             // ShowVP below, which is reached through VPDelegate.
             _eigenValues = distanceAnalyse.EigenValues;
 
-            _lnkGraph.LabelsClear();
-            _lnkGraph.ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
+            ((FormGraphPlan)_lnkGraph).LabelsClear();
+            ((FormGraphPlan)_lnkGraph).ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
 
             Graphic2DTextList texts = new Graphic2DTextList();
             // on construit les labels
@@ -151,11 +151,11 @@ namespace Peltatec
                 }
             }
 
-            _lnkGraph.LabelsAdd(texts);
-            _lnkGraph.PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
+            ((FormGraphPlan)_lnkGraph).LabelsAdd(texts);
+            ((FormGraphPlan)_lnkGraph).PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
             // Only the distance-analysis plans register ShowVP, because only they compute
             // eigenvalues. The direct/indirect plan does not set this delegate.
-            _lnkGraph.VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
+            ((FormGraphPlan)_lnkGraph).VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
 
 
 
@@ -200,8 +200,8 @@ namespace Peltatec
             VectorDefault y = GetVectorCol(xy, 1);
             _eigenValues = distanceAnalyse.EigenValues;
 
-            _lnkGraph.LabelsClear();
-            _lnkGraph.ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
+            ((FormGraphPlan)_lnkGraph).LabelsClear();
+            ((FormGraphPlan)_lnkGraph).ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
 
             Graphic2DTextList texts = new Graphic2DTextList();
             // on construit les labels
@@ -227,9 +227,9 @@ namespace Peltatec
                 }
             }
 
-            _lnkGraph.LabelsAdd(texts);
-            _lnkGraph.PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
-            _lnkGraph.VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
+            ((FormGraphPlan)_lnkGraph).LabelsAdd(texts);
+            ((FormGraphPlan)_lnkGraph).PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
+            ((FormGraphPlan)_lnkGraph).VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
 
 
 
@@ -274,8 +274,8 @@ namespace Peltatec
             VectorDefault y = GetVectorCol(xy, 1);
             _eigenValues = distanceAnalyse.EigenValues;
 
-            _lnkGraph.LabelsClear();
-            _lnkGraph.ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
+            ((FormGraphPlan)_lnkGraph).LabelsClear();
+            ((FormGraphPlan)_lnkGraph).ClicDelegate = new FormGraphPlan.GraphPlanClicDelegate(project.GraphPlanClickActor);
 
             Graphic2DTextList texts = new Graphic2DTextList();
             // on construit les labels
@@ -301,9 +301,9 @@ namespace Peltatec
                 }
             }
 
-            _lnkGraph.LabelsAdd(texts);
-            _lnkGraph.PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
-            _lnkGraph.VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
+            ((FormGraphPlan)_lnkGraph).LabelsAdd(texts);
+            ((FormGraphPlan)_lnkGraph).PropertyDelegate = new FormGraphPlan.PlanPropertyDelegate(project.PropertyButton);
+            ((FormGraphPlan)_lnkGraph).VPDelegate = new FormGraphPlan.PlanVPDelegate(ShowVP);
 
             // on ajoute l'aide
             InterfaceHelp.DynamicHelp(_lnkGraph, XmlLabelHandler.GetMsg("PlanDAA.Help"));
@@ -415,7 +415,7 @@ namespace Peltatec
             VectorDefault y = GetVectorCol(xy, 1);
 
 
-            _lnkGraph.LabelsClear();
+            ((FormGraphPlan)_lnkGraph).LabelsClear();
 
             Graphic2DTextList texts = new Graphic2DTextList();
             // on construit les labels
@@ -443,7 +443,7 @@ namespace Peltatec
                 }
             }
 
-            _lnkGraph.LabelsAdd(texts);
+            ((FormGraphPlan)_lnkGraph).LabelsAdd(texts);
 
             //Chargement du graph au tableau de bord
             _lnkGraph.drawGraph();

@@ -469,7 +469,7 @@ namespace Peltatec
         /// <param name="type"></param>
         /// <param name="arg"></param>
         /// <returns></returns>
-        public Form WndOpen(WndType type, object[] arg)
+        public Form WndOpen(WndType type, params object[] arg)
         {
             // The window class is the WndType name in the Peltatec namespace, and its constructor
             // must accept arg. At most one window per type is kept and reused.
@@ -1802,7 +1802,7 @@ namespace Peltatec
         /// </summary>
         private void registerMatrixNames()
         {
-            _MatrixName[(int)MatrixType.MatrixDefault] = "MatrixDefault";
+            _MatrixName[(int)MatrixType.Default] = "MatrixDefault";
             _MatrixName[(int)MatrixType.Matrix1MAO] = "Matrix1MAO";
             _MatrixName[(int)MatrixType.Matrix2MAO] = "Matrix2MAO";
             // Matrix2MAOR deliberately maps to the Matrix2MAO class. Provide passes the type, so
@@ -1828,12 +1828,12 @@ namespace Peltatec
             _MatrixName[(int)MatrixType.MatrixAFC] = "MatrixAFC";
             _MatrixName[(int)MatrixType.ScalarH] = "ScalarH";
             _MatrixName[(int)MatrixType.ScalarS] = "ScalarS";
-            _MatrixName[(int)MatrixType.ScalarDegAOO] = "ScalarDegConvDiv";
-            _MatrixName[(int)MatrixType.ScalarDegCOO] = "ScalarDegConvDiv";
-            _MatrixName[(int)MatrixType.ScalarDegDOO] = "ScalarDegConvDiv";
-            _MatrixName[(int)MatrixType.ScalarDegMAA] = "ScalarDegConvDiv";
-            _MatrixName[(int)MatrixType.ScalarDegCAA] = "ScalarDegConvDiv";
-            _MatrixName[(int)MatrixType.ScalarDegDAA] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar1C] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar2C] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar3C] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar1D] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar2D] = "ScalarDegConvDiv";
+            _MatrixName[(int)MatrixType.Scalar3D] = "ScalarDegConvDiv";
             _MatrixName[(int)MatrixType.VectorD] = "VectorD";
             _MatrixName[(int)MatrixType.VectorDMAX] = "VectorDMAX";
             _MatrixName[(int)MatrixType.VectorI] = "VectorI";
@@ -1842,16 +1842,15 @@ namespace Peltatec
             _MatrixName[(int)MatrixType.VectorQStar] = "VectorQStar";
             _MatrixName[(int)MatrixType.VectorR] = "VectorR";
             _MatrixName[(int)MatrixType.VectorRStar] = "VectorRStar";
-            _MatrixName[(int)MatrixType.VectorEQ] = "VectorEQ";
+            _MatrixName[(int)MatrixType.Vector3EQ] = "VectorEQ";
             _MatrixName[(int)MatrixType.Vector1EQ] = "VectorEQ";
             _MatrixName[(int)MatrixType.Vector2EQ] = "VectorEQ";
-            _MatrixName[(int)MatrixType.VectorConvDiv] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector1ConvDiv] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector1Convergence] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector1Divergence] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector2ConvDiv] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector2Convergence] = "VectorConvDiv";
-            _MatrixName[(int)MatrixType.Vector2Divergence] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector1Ci] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector2Ci] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector3Ci] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector1Di] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector2Di] = "VectorConvDiv";
+            _MatrixName[(int)MatrixType.Vector3Di] = "VectorConvDiv";
         }
         #endregion
 

@@ -8,6 +8,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using System.Xml.Linq;
 using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using OpenXmlPowerTools;
 
 namespace WordDocumentEditor
 {
@@ -241,6 +242,48 @@ namespace WordDocumentEditor
         public void Bulleting(List<string> list)
         {
             generateBulletingNumering(list, 0);
+        }
+
+        void generateBulletingNumering(List<string> items, int kind)
+        {
+            // kind 1: numbered list, kind 0: bulleted list. Each call gets its own definition and
+            // instance, so every list starts again at 1.
+            NumberingDefinitionsPart numberingPart = mainPart.NumberingDefinitionsPart;
+            if (numberingPart == null) numberingPart = mainPart.AddNewPart<NumberingDefinitionsPart>();
+            if (numberingPart.Numbering == null) numberingPart.Numbering = new DocumentFormat.OpenXml.Wordprocessing.Numbering();
+            DocumentFormat.OpenXml.Wordprocessing.Numbering numbering = numberingPart.Numbering;
+
+            int abstractId = numbering.Elements<AbstractNum>().Select(a => (int)a.AbstractNumberId.Value + 1).DefaultIfEmpty(0).Max();
+            int numId = numbering.Elements<NumberingInstance>().Select(n => (int)n.NumberID.Value + 1).DefaultIfEmpty(1).Max();
+
+            AbstractNum abstractNum = new AbstractNum(
+                new Level(
+                    new StartNumberingValue() { Val = 1 },
+                    new NumberingFormat() { Val = kind == 1 ? NumberFormatValues.Decimal : NumberFormatValues.Bullet },
+                    new LevelText() { Val = kind == 1 ? "%1." : "\u2022" },
+                    new LevelJustification() { Val = LevelJustificationValues.Left },
+                    new PreviousParagraphProperties(new Indentation() { Left = "720", Hanging = "360" })
+                ) { LevelIndex = 0 }
+            ) { AbstractNumberId = abstractId };
+
+            AbstractNum lastAbstract = numbering.Elements<AbstractNum>().LastOrDefault();
+            if (lastAbstract != null) numbering.InsertAfter(abstractNum, lastAbstract);
+            else numbering.PrependChild(abstractNum);
+            numbering.Append(new NumberingInstance(new AbstractNumId() { Val = abstractId }) { NumberID = numId });
+
+            Paragraph p = null;
+            foreach (string item in items)
+            {
+                // The first item goes into the current (last) paragraph, the others into new ones
+                // that keep its style.
+                p = p == null ? last_paragraph() : new_paragraph();
+                if (p.ParagraphProperties == null) p.ParagraphProperties = new ParagraphProperties();
+                p.ParagraphProperties.NumberingProperties = new NumberingProperties(
+                    new NumberingLevelReference() { Val = 0 },
+                    new NumberingId() { Val = numId });
+                p.Append(new Run(new Text(item)));
+            }
+            new_paragraph();
         }
 
         void print_text(string text)
