@@ -4,9 +4,11 @@ set -o pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/Peltatec.Tests/Peltatec.Tests.csproj -c Debug -nologo -v q || exit 1
-runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
+bin=tests/Peltatec.Tests/bin/Debug/net48
+# The runner is copied beside the tests so that Application.StartupPath is the folder holding data_en.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.* "$bin/"
 out=$(mktemp)
-xvfb-run -a mono "$runner" tests/Peltatec.Tests/bin/Debug/net48/Peltatec.Tests.dll -parallel none 2>&1 | tee "$out"
+xvfb-run -a mono "$bin/xunit.console.exe" "$bin/Peltatec.Tests.dll" -parallel none "$@" 2>&1 | tee "$out"
 line=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 rm -f "$out"
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')

@@ -1344,7 +1344,7 @@ namespace Peltatec
 
 				// If _language matches no branch above, _startBitmap stays null, this constructor
 				// throws, and the catch handles it.
-				System.Drawing.Bitmap bmp = new Bitmap(_startBitmap);
+				System.Drawing.Bitmap bmp = new Bitmap(_startBitmap.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 				HandleThreadScreen.SplashFormNextButton splashForm = new HandleThreadScreen.SplashFormNextButton(bmp);
 				splashForm.TextButton = _textScreen;
 				splashForm.LinkPdf = _linkPdf;
