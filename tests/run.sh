@@ -3,6 +3,9 @@
 set -o pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# Documents, sheets and help reach the stand-ins, as with start.sh.
+export PATH="$PWD/stubs:$PATH"
+export MONO_HELP_VIEWER="$PWD/stubs/help-viewer"
 dotnet build tests/Peltatec.Tests/Peltatec.Tests.csproj -c Debug -nologo -v q || exit 1
 bin=tests/Peltatec.Tests/bin/Debug/net48
 # The runner is copied beside the tests so that Application.StartupPath is the folder holding data_en.

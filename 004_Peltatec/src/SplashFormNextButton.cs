@@ -132,7 +132,9 @@ namespace HandleThreadScreen
 
 		private void linkLabelPdf_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start(LinkPdf);
+			// Mono under Linux answers Access denied for a document: there the desktop's opener is named.
+			if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + LinkPdf.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "\"");
+			else Process.Start(LinkPdf);
 		}
 		#endregion
 	}

@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Xml;
+
+namespace Peltatec.Tests
+{
+	/// <summary>
+	/// The main window of the test run. Its constructor loads the shipped label and message files into
+	/// the program's static tables, which accept each class once, so the run builds it once, as a start does.
+	/// </summary>
+	static class MainWindow
+	{
+		static global::Peltatec.Peltatec _main;
+
+		public static global::Peltatec.Peltatec Instance
+		{
+			get
+			{
+				if (_main == null) _main = new global::Peltatec.Peltatec();
+				return _main;
+			}
+		}
+
+		/// <summary>A text of the shipped label file, read apart from the program.</summary>
+		public static string Label(string className, string key)
+		{
+			XmlDocument labels = Load("peltatec_label_en.xml");
+			foreach (XmlNode classNode in labels.GetElementsByTagName("class"))
+				if (classNode.ChildNodes[0].InnerText == className)
+					foreach (XmlNode label in classNode.ChildNodes[1].ChildNodes)
+						if (label.ChildNodes[0].InnerText == key) return label.ChildNodes[1].InnerText;
+			return null;
+		}
+
+		/// <summary>A message of the shipped message file, read apart from the program.</summary>
+		public static string Msg(string key)
+		{
+			return Load("peltatec_msg_en.xml").GetElementsByTagName(key)[0].InnerText;
+		}
+
+		static XmlDocument Load(string file)
+		{
+			XmlDocument document = new XmlDocument();
+			document.XmlResolver = null;
+			document.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data_en", file));
+			return document;
+		}
+	}
+}
