@@ -1204,32 +1204,6 @@ namespace Peltatec
             // 
             this.imageListToolBar.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListToolBar.ImageStream")));
             this.imageListToolBar.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListToolBar.Images.SetKeyName(0, "");
-            this.imageListToolBar.Images.SetKeyName(1, "");
-            this.imageListToolBar.Images.SetKeyName(2, "");
-            this.imageListToolBar.Images.SetKeyName(3, "");
-            this.imageListToolBar.Images.SetKeyName(4, "");
-            this.imageListToolBar.Images.SetKeyName(5, "");
-            this.imageListToolBar.Images.SetKeyName(6, "");
-            this.imageListToolBar.Images.SetKeyName(7, "");
-            this.imageListToolBar.Images.SetKeyName(8, "");
-            this.imageListToolBar.Images.SetKeyName(9, "");
-            this.imageListToolBar.Images.SetKeyName(10, "");
-            this.imageListToolBar.Images.SetKeyName(11, "");
-            this.imageListToolBar.Images.SetKeyName(12, "");
-            this.imageListToolBar.Images.SetKeyName(13, "");
-            this.imageListToolBar.Images.SetKeyName(14, "");
-            this.imageListToolBar.Images.SetKeyName(15, "");
-            this.imageListToolBar.Images.SetKeyName(16, "");
-            this.imageListToolBar.Images.SetKeyName(17, "");
-            this.imageListToolBar.Images.SetKeyName(18, "");
-            this.imageListToolBar.Images.SetKeyName(19, "");
-            this.imageListToolBar.Images.SetKeyName(20, "");
-            this.imageListToolBar.Images.SetKeyName(21, "");
-            this.imageListToolBar.Images.SetKeyName(22, "");
-            this.imageListToolBar.Images.SetKeyName(23, "");
-            this.imageListToolBar.Images.SetKeyName(24, "");
-            this.imageListToolBar.Images.SetKeyName(25, "");
             // 
             // treeViewNavigation
             // 
