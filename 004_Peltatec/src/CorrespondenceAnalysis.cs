@@ -9,8 +9,7 @@ namespace Peltatec
 	public class CorrespondenceAnalysis
 	{
 		/// <summary>
-		/// The constructor keeps a reference to the caller's matrix, and Analyse may shift its
-		/// values in place, so callers see the shifted table afterwards.
+		/// A copy of the caller's matrix, so the shift in Analyse never reaches the caller.
 		/// </summary>
 		private MatrixDefault _matrixAnalysed;
 
@@ -30,9 +29,8 @@ namespace Peltatec
 		//Constructor
 		public CorrespondenceAnalysis(MatrixDefault matrixAnalysed)
 		{
-			// Stored by reference and not cloned, so a negative shift in Analyse also changes the
-			// caller's matrix.
-			_matrixAnalysed = matrixAnalysed;
+			// Cloned, so a negative shift in Analyse leaves the caller's matrix as it was.
+			_matrixAnalysed = (MatrixDefault)matrixAnalysed.Clone();
 			_colValues = new MatrixDefault(_matrixAnalysed.Width, 2);
 			_rowValues = new MatrixDefault(_matrixAnalysed.Height, 2);
 

@@ -1301,8 +1301,10 @@ namespace Peltatec
 				    wordEditor.Print();
                 GDIListView.Instance.ShowFontSelectionDialog = InteractiveListBox;
 
-                // The progress dialog belongs to its own thread, so it is closed through Invoke.
-                // It is skipped if its handle was never created.
+                // The progress dialog belongs to its own thread, so it is closed through Invoke,
+                // once that thread has created its handle. It is skipped if that thread has ended.
+                while(dialogProgressThr.IsAlive && !_dialogProgress.IsHandleCreated)
+                    Thread.Sleep(10);
                 if(_dialogProgress != null && _dialogProgress.IsHandleCreated)
                 {
                     _dialogProgress.Invoke(new MethodInvoker(delegate 

@@ -133,7 +133,7 @@ namespace Peltatec
 					{
 						if (i > j)
 						{
-							temp = _matrixAnalysed[i, j] - _matrixAnalysed[j, h] - _matrixAnalysed[j, h];
+							temp = _matrixAnalysed[i, j] - _matrixAnalysed[i, h] - _matrixAnalysed[h, j];
 							if (temp > maxC)
 							{
 								maxC = temp;

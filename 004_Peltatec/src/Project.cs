@@ -625,11 +625,9 @@ namespace Peltatec
                 XmlSchemaCollection coll = new XmlSchemaCollection();
                 coll.Add(null, ((Peltatec)ParentForm).XsdFile);
                 XmlTextReader xtr = new XmlTextReader(XmlFileName);
-                // Both readers get a null resolver, so validation reads only the given file and
-                // the schema added from the parent form.
-                xtr.XmlResolver = null;
+                // Both readers keep their default resolver: under Mono a validating reader with a
+                // null resolver ignores the added schema and refuses every element.
                 XmlValidatingReader xvr = new XmlValidatingReader(xtr);
-                xvr.XmlResolver = null;
                 xvr.Schemas.Add(coll);
                 xvr.ValidationType = System.Xml.ValidationType.Schema;
                 xvr.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);
@@ -706,7 +704,7 @@ namespace Peltatec
 
                 //userList 
                 //abstract
-                if (_userList.Count != 0)
+                if (_userList.Count != 0 || Abstract != "")
                 {
                     XmlNode = XmlFile.CreateElement("", "userData", "");
                     XmlFragment.InnerXml = _userList.toXml("userList");
@@ -1534,9 +1532,8 @@ namespace Peltatec
 
             int columnNumber = title.GetLength(0);
             int rowNumber = UserList.Count;
-            // This table is [column, row], like the objective table: 6 columns by the number of
-            // users.
-            string[,] tableContenu = new string[columnNumber, rowNumber];
+            // This table is [row, column], as ExportWordTable reads it: one row per user, 6 columns.
+            string[,] tableContenu = new string[rowNumber, columnNumber];
 
             //construction nodes utilisateurs
             for (int i = 0; i < rowNumber; i++)
@@ -1544,12 +1541,12 @@ namespace Peltatec
                 User user = (User)UserList[i];
 
                 int j = 0;
-                tableContenu[j++, i] = (i + 1).ToString();
-                tableContenu[j++, i] = user.LastName;
-                tableContenu[j++, i] = user.FirstName;
-                tableContenu[j++, i] = user.Role;
-                tableContenu[j++, i] = user.Company;
-                tableContenu[j++, i] = user.Profession;
+                tableContenu[i, j++] = (i + 1).ToString();
+                tableContenu[i, j++] = user.LastName;
+                tableContenu[i, j++] = user.FirstName;
+                tableContenu[i, j++] = user.Role;
+                tableContenu[i, j++] = user.Company;
+                tableContenu[i, j++] = user.Profession;
             }
             wordEditor.ExportWordTable(title, tableContenu, "MicmacTableHeader", "MicmacTableBlockText");
         }

@@ -64,7 +64,8 @@ namespace WordDocumentEditor
             mainPart = wordDocument.MainDocumentPart;
 
             AttachedTemplate attachedTemplate = new AttachedTemplate() { Id = "relationId1" };
-            mainPart.DocumentSettingsPart.Settings.Append(attachedTemplate);
+            // AddChild puts it where the settings schema expects it, not at the end.
+            mainPart.DocumentSettingsPart.Settings.AddChild(attachedTemplate);
             mainPart.DocumentSettingsPart.AddExternalRelationship("http://schemas.openxmlformats.org/officeDocument/2006/relationships/attachedTemplate", new Uri("file:///" + template, UriKind.Absolute), attachedTemplate.Id);
 
             // The last paragraph must exist and have Indentation and SpacingBetweenLines set,
@@ -97,7 +98,9 @@ namespace WordDocumentEditor
         {
             try
             {
-                System.Diagnostics.ProcessStartInfo Info = new System.Diagnostics.ProcessStartInfo(path);
+                // Mono on Linux no longer hands a document to the desktop's opener by itself (it
+                // answers Access denied), so there the opener, xdg-open, is named.
+                System.Diagnostics.ProcessStartInfo Info = Environment.OSVersion.Platform == PlatformID.Unix ? new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + path + "\"") : new System.Diagnostics.ProcessStartInfo(path);
                 Info.UseShellExecute = true;
                 Info.Verb = "print";
                 Info.RedirectStandardOutput = false;
@@ -125,7 +128,10 @@ namespace WordDocumentEditor
             mainPart.Document.Save();
 
             wordDocument.Close();
-            if (open_doc) System.Diagnostics.Process.Start(path);
+            // As in Print, the opener is named under Linux.
+            if (open_doc)
+                if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+                else System.Diagnostics.Process.Start(path);
         }
 
         Paragraph new_paragraph()
@@ -146,7 +152,8 @@ namespace WordDocumentEditor
             // over, and it guarantees the non-null Indentation and SpacingBetweenLines that
             // GetDrawingZoneInPixels reads.
             p.ParagraphProperties.NumberingProperties = null;
-            mainPart.Document.Body.Append(p);
+            // Body paragraphs go before the section properties, which must stay last.
+            mainPart.Document.Body.InsertBefore(p, mainPart.Document.Body.GetFirstChild<SectionProperties>());
             return p;
         }
 
@@ -180,7 +187,7 @@ namespace WordDocumentEditor
                     p = (ParagraphProperties)last.ParagraphProperties.Clone();
 
             //Insert text here
-            string[] lines = Regex.Split(text, Environment.NewLine);
+            string[] lines = Regex.Split(text, "\r?\n");
             DocumentFormat.OpenXml.Wordprocessing.Paragraph pr = new DocumentFormat.OpenXml.Wordprocessing.Paragraph();
 
             for (int l = 0; l < lines.Length; l++)
@@ -290,7 +297,9 @@ namespace WordDocumentEditor
         {
             if (text == null) return;
 
-            string[] lines = Regex.Split(text, Environment.NewLine);
+            // The program joins lines with "\r\n", as on Windows; under Mono Environment.NewLine is
+            // "\n" alone, so both are taken as line ends.
+            string[] lines = Regex.Split(text, "\r?\n");
             Paragraph numberingParagraph = null;
 
             foreach (string line in lines)
@@ -338,12 +347,12 @@ namespace WordDocumentEditor
         public void Pagebreak()
         {
             Body body = mainPart.Document.Body;
-            body.Append(new Paragraph(new Run(
+            body.InsertBefore(new Paragraph(new Run(
                                    new Break()
                                    {
                                        Type = BreakValues.Page
                                    })
-                      ));
+                      ), body.GetFirstChild<SectionProperties>());
             // The break sits in its own paragraph, and a new one is added after it so later text
             // starts on the next page and does not share the break's paragraph.
             new_paragraph();
@@ -391,22 +400,27 @@ namespace WordDocumentEditor
             TableProperties props = new TableProperties(
                 new TableBorders(
                     new TopBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
-                    new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
                     new LeftBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
+                    new BottomBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
                     new RightBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
                     new InsideHorizontalBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 },
                     new InsideVerticalBorder() { Val = new EnumValue<BorderValues>(BorderValues.BasicThinLines), Size = 2 }));
-            props.Append(new TableWidth() { Type = TableWidthUnitValues.Auto, Width = "0" });
+            // The width goes where the schema puts it, before the borders.
+            props.TableWidth = new TableWidth() { Type = TableWidthUnitValues.Auto, Width = "0" };
             wd_table.AppendChild(props);
 
             int rows = table.GetLength(0);
             int columns = table.GetLength(1);
+            // The grid follows the table properties, one grid column per column.
+            TableGrid grid = new TableGrid();
+            for (int j = 0; j < columns; j++) grid.Append(new GridColumn());
+            wd_table.AppendChild(grid);
 
             // header row
             ParagraphProperties headerProperties = new ParagraphProperties() { ParagraphStyleId = new ParagraphStyleId() { Val = headerStyle } };
             TableRow tr = new TableRow();
             TableCellProperties b = new TableCellProperties() { TableCellWidth = new TableCellWidth() { Type = TableWidthUnitValues.Dxa } };
-            b.Shading = new Shading();
+            b.Shading = new Shading() { Val = ShadingPatternValues.Clear };
             // The same fill is cloned into every header cell, so changing b after the loop has no
             // effect on the table.
             int _c = 15132390;
@@ -428,7 +442,7 @@ namespace WordDocumentEditor
             ParagraphProperties textProperties = new ParagraphProperties() { ParagraphStyleId = new ParagraphStyleId() { Val = textStyle } };
             _c = 15728639;
             TableCellProperties shaded = new TableCellProperties() { TableCellWidth = new TableCellWidth() { Type = TableWidthUnitValues.Dxa } };
-            shaded.Shading = new Shading();
+            shaded.Shading = new Shading() { Val = ShadingPatternValues.Clear };
             shaded.Shading.Fill = new StringValue(_c.ToString("X"));
 
             for (int i = 0; i < rows; i++)
@@ -455,16 +469,18 @@ namespace WordDocumentEditor
                 wd_table.Append(row);
             }
             Paragraph last = last_paragraph();
-            // The table is wrapped in a run inside the last paragraph, and NewLine then moves
+            // The table goes in the body right after the last paragraph, and NewLine then moves
             // writing past it.
-            last.Append(new Run(wd_table));
+            last.InsertAfterSelf(wd_table);
             NewLine();
         }
 
         public void Image(string image_path)
         {
             // The part is always typed as EMF, so image_path is expected to hold an EMF file, such
-            // as one named by getImagePath.
+            // as one named by getImagePath. Under Mono, libgdiplus records no metafile and leaves
+            // the file empty: there is then no picture, and the text around it goes on.
+            if (new FileInfo(image_path).Length == 0) { File.Delete(image_path); return; }
             ImagePart imagePart = mainPart.AddImagePart(ImagePartType.Emf);
             using (FileStream stream = new FileStream(image_path, FileMode.Open))
             {
@@ -486,7 +502,8 @@ namespace WordDocumentEditor
                          },
                          new DW.DocProperties()
                          {
-                             Id = (UInt32Value)1U,
+                             // Each picture of the document needs its own id.
+                             Id = (UInt32Value)(uint)(mainPart.Document.Body.Descendants<Drawing>().Count() + 1),
                              Name = "Picture 1"
                          },
                          new DW.NonVisualGraphicFrameDrawingProperties(
@@ -532,8 +549,7 @@ namespace WordDocumentEditor
                          DistanceFromTop = (UInt32Value)0U,
                          DistanceFromBottom = (UInt32Value)0U,
                          DistanceFromLeft = (UInt32Value)0U,
-                         DistanceFromRight = (UInt32Value)0U,
-                         EditId = "50D07946"
+                         DistanceFromRight = (UInt32Value)0U
                      });
             // The bitmap must be disposed before the delete below, because it holds the file open.
             image.Dispose();
