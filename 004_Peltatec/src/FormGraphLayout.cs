@@ -1675,7 +1675,7 @@ namespace Peltatec
 			if(str == "View")
 			{
 				DialogRepresentationSelection dlg = new DialogRepresentationSelection(_graphAdaptator.MatrixType, _project, _graphAdaptator.Name);
-				dlg.SetGraphOptions(GraphAdaptatorGraph.HighQuality, GraphAdaptatorGraph.LongTitle, GraphAdaptatorGraph.ShowLabelBorder, GraphAdaptatorGraph.ShowArcValue, GraphAdaptatorGraph.ShowShadows, GraphAdaptatorGraph.Font);
+				dlg.SetGraphOptions(GraphAdaptatorGraph.HighQuality, GraphAdaptatorGraph.LongTitle, GraphAdaptatorGraph.ShowLabelBorder, GraphAdaptatorGraph.ShowShadows, GraphAdaptatorGraph.ShowArcValue, GraphAdaptatorGraph.Font);
 
 				dlg.ShowDialog();
 

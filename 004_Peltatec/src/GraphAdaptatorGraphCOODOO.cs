@@ -34,11 +34,11 @@ namespace Peltatec
             // Titre des objectifs selon le mode d'affichage
             string[] objectiveTitle = new string[project.ObjectiveList.Count];
             // The number of labels comes from the objective list, so the matrix should have one
-            // row per objective. Number mode still uses the "ActorA" text.
+            // row per objective.
             for (int i = 0; i < objectiveTitle.Length; i++)
             {
                 if (GraphAdaptatorGraph.LongTitle == DialogRepresentationSelection.RepresentationType.numberRepresentation)
-                    objectiveTitle[i] = XmlLabelHandler.GetMsg("ActorA") + i.ToString();
+                    objectiveTitle[i] = XmlLabelHandler.GetMsg("ObjectiveO") + i.ToString();
                 else if (GraphAdaptatorGraph.LongTitle == DialogRepresentationSelection.RepresentationType.shortRepresentation)
                     objectiveTitle[i] = ((Objective)project.ObjectiveList[i]).ShortLabel;
                 else

@@ -65,13 +65,14 @@ namespace Peltatec
 				}
 				else
 				{
-					// Fallback labels are numbered from 1 here, unlike the histograms.
+					// Fallback labels are numbered from 0, as in the histograms, because
+					// Project.AFCClick reads "A3" as actor index 3.
 					int i = 0;
 					for (; i < project.ActorList.Count; i++)
-						planEntities.Add (XmlLabelHandler.GetMsg("ActorA") + (i + 1).ToString(), (float) vectorColumn1 [i], (float) vectorColumn2[i], actorsFontColor, actorsBorderColor);
+						planEntities.Add (XmlLabelHandler.GetMsg("ActorA") + i.ToString(), (float) vectorColumn1 [i], (float) vectorColumn2[i], actorsFontColor, actorsBorderColor);
 			
 					for (int j = 0; j < project.ObjectiveList.Count; j++)
-						planEntities.Add (XmlLabelHandler.GetMsg("ObjectiveO") + (j + 1).ToString(), (float) vectorColumn1[i+j], (float) vectorColumn2 [i+j], objectivesFontColor, objectivesBorderColor);
+						planEntities.Add (XmlLabelHandler.GetMsg("ObjectiveO") + j.ToString(), (float) vectorColumn1[i+j], (float) vectorColumn2 [i+j], objectivesFontColor, objectivesBorderColor);
 				}
 			
 			((FormGraphPlan)_lnkGraph).ClicStringDelegate = new FormGraphPlan.GraphPlanClicStringDelegate (project.AFCClick);
