@@ -229,7 +229,10 @@ namespace ExcelDocumentEditor
 
                 this.streamReader = null;
             }
-            if (this.open_doc) System.Diagnostics.Process.Start(path); 
+            // Mono under Linux answers Access denied for a document: there the desktop's opener is named.
+            if (this.open_doc)
+                if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + path + "\"");
+                else System.Diagnostics.Process.Start(path);
 
         }
         

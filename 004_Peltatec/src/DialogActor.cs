@@ -1090,8 +1090,7 @@ namespace Peltatec
 
 		/// <summary>
 		/// Renumbers a list after a delete so the first column is again 1..n. The row texts are
-		/// copied into a detached ListView first, because the loop below empties the list they come
-		/// from.
+		/// copied into a detached ListView first, because the list they come from is emptied below.
 		/// </summary>
 		private void UpdateListView(ListView list)
 		{
@@ -1101,8 +1100,7 @@ namespace Peltatec
 			int nb = list.Items.Count;
 			listView = CloneListView(list);
 			
-			foreach(ListViewItem item in list.Items)
-				list.Items.Remove(item);
+			list.Items.Clear();
 			for (int i=0;i<nb;i++)
 			{
 				int j= i+1;
@@ -1263,12 +1261,12 @@ namespace Peltatec
         /// <param name="e">OK Event</param>
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			DialogResult=DialogResult.OK;
 			try
 			{
-				// Nothing is saved when validation fails.
+				// Nothing is saved when validation fails, and a modal dialog stays open.
 				if(!ApplyChanges(_actor))
 					return;
+				DialogResult=DialogResult.OK;
 				// An index inside the actor list means this dialog edits an existing actor, which
 				// is written back in place together with its first interview. Any other index adds
 				// a new actor.
@@ -1332,7 +1330,7 @@ namespace Peltatec
 				documentEditor.LoadTemplate(_project.Template,true);
 			}
 			_project.ActorDetailedExportToWord(documentEditor,_actor,"MicmacHeading4","MicmacTextHeading3",true);
-
+			documentEditor.Close();
 		}
 
         /// <summary>
@@ -1463,7 +1461,7 @@ namespace Peltatec
 				int index = listViewGoal.SelectedIndices[0];
 				ListViewItem Up = (ListViewItem)listViewGoal.SelectedItems[0].Clone();
 				listViewGoal.Items.Insert(listViewGoal.SelectedIndices[0]-1, Up);
-				listViewGoal.SelectedItems[0].Remove();
+				listViewGoal.Items.RemoveAt(index+1);
 				listViewGoal.Items[index-1].Selected=true;
 				// Swaps the number cells so the first column still reads 1..n after the move.
 				string str = listViewGoal.Items[index-1].SubItems[0].Text;
@@ -1488,7 +1486,7 @@ namespace Peltatec
 				int index = listViewGoal.SelectedIndices[0];
 				ListViewItem Down = (ListViewItem)listViewGoal.SelectedItems[0].Clone();
 				listViewGoal.Items.Insert(listViewGoal.SelectedIndices[0]+2, Down);
-				listViewGoal.SelectedItems[0].Remove();
+				listViewGoal.Items.RemoveAt(index);
 				listViewGoal.Items[index+1].Selected=true;
 				// The items moved but their number cells went with them, so the first-column texts
 				// are swapped back. This keeps the numbers in 1..n top to bottom.
@@ -1537,7 +1535,7 @@ namespace Peltatec
 					int index = listViewWeaknesses.SelectedIndices[0];
 					ListViewItem Up = (ListViewItem)listViewWeaknesses.SelectedItems[0].Clone();
 					listViewWeaknesses.Items.Insert(listViewWeaknesses.SelectedIndices[0]-1, Up);
-					listViewWeaknesses.SelectedItems[0].Remove();
+					listViewWeaknesses.Items.RemoveAt(index+1);
 					listViewWeaknesses.Items[index-1].Selected=true;
 					string str = listViewWeaknesses.Items[index-1].SubItems[0].Text;
 					listViewWeaknesses.Items[index-1].SubItems[0].Text = listViewWeaknesses.Items[index ].SubItems[0].Text;
@@ -1560,7 +1558,7 @@ namespace Peltatec
 					int index = listViewWeaknesses.SelectedIndices[0];
 					ListViewItem Down = (ListViewItem)listViewWeaknesses.SelectedItems[0].Clone();
 					listViewWeaknesses.Items.Insert(listViewWeaknesses.SelectedIndices[0]+2, Down);
-					listViewWeaknesses.SelectedItems[0].Remove();
+					listViewWeaknesses.Items.RemoveAt(index);
 					listViewWeaknesses.Items[index+1].Selected=true;
 					string str = listViewWeaknesses.Items[index+1].SubItems[0].Text;
 					listViewWeaknesses.Items[index+1].SubItems[0].Text = listViewWeaknesses.Items[index].SubItems[0].Text;
@@ -1581,7 +1579,7 @@ namespace Peltatec
 					int index = listViewStrengths.SelectedIndices[0];
 					ListViewItem Up = (ListViewItem)listViewStrengths.SelectedItems[0].Clone();
 					listViewStrengths.Items.Insert(listViewStrengths.SelectedIndices[0]-1, Up);
-					listViewStrengths.SelectedItems[0].Remove();
+					listViewStrengths.Items.RemoveAt(index+1);
 					listViewStrengths.Items[index-1].Selected=true;
 					string str = listViewStrengths.Items[index-1].SubItems[0].Text;
 					listViewStrengths.Items[index-1].SubItems[0].Text = listViewStrengths.Items[index ].SubItems[0].Text;
@@ -1605,7 +1603,7 @@ namespace Peltatec
 					int index = listViewStrengths.SelectedIndices[0];
 					ListViewItem Down = (ListViewItem)listViewStrengths.SelectedItems[0].Clone();
 					listViewStrengths.Items.Insert(listViewStrengths.SelectedIndices[0]+2, Down);
-					listViewStrengths.SelectedItems[0].Remove();
+					listViewStrengths.Items.RemoveAt(index);
 					listViewStrengths.Items[index+1].Selected=true;
 					string str = listViewStrengths.Items[index+1].SubItems[0].Text;
 					listViewStrengths.Items[index+1].SubItems[0].Text = listViewStrengths.Items[index].SubItems[0].Text;

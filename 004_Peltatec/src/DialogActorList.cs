@@ -829,18 +829,20 @@ namespace Peltatec
 				dialog = new DialogConfirmation(XmlLabelHandler.GetMsg("DialogActor.Delete.Title"), XmlLabelHandler.GetMsg("DialogActor.Delete.Text2"), "© WELVETEC-QUANENIX-PELTATEC");
 			}
             
+			// Under Mono the dialog refreshes this window, which rebuilds the list and drops its
+			// selection, so the selected rows are kept before it shows.
+			int[] selected = new int[listView.SelectedIndices.Count];
+			listView.SelectedIndices.CopyTo(selected, 0);
 			dialog.ShowDialog();
 
 			if (dialog.DialogResult == DialogResult.Yes)
 			{
 				// Actors are removed from the highest selected index down, so each removal leaves
 				// the indices still to be removed unchanged.
-				for(int i=listView.SelectedIndices.Count-1;i>=0;i--)
+				for(int i=selected.Length-1;i>=0;i--)
 				{
-					_project.RemoveActor(listView.SelectedIndices[i]);
+					_project.RemoveActor(selected[i]);
 				}
-				// The list is rebuilt only after all removals, so SelectedIndices keeps referring
-				// to the rows as they were before deletion.
 				UpdateData();
 				_project.UpdateAll();
 			}
@@ -986,8 +988,11 @@ namespace Peltatec
 
 		private void buttonSort_Click(object sender, System.EventArgs e)
 		{
-			// The sort reorders _project.ActorList in place, and the list is then rebuilt from it.
-			Sort.BubbleSort(_project.ActorList, new Sort.ComparisonDelegate(CompMethod));
+			// The sort reorders _project.ActorList in place by swapping neighbours with MoveActor, so
+			// that MID and 2MAO follow the actors, and the list is then rebuilt from it.
+			for (int n = _project.ActorList.Count - 1; n > 0; n--)
+				for (int i = 0; i < n; i++)
+					if (CompMethod(_project.ActorList[i], _project.ActorList[i + 1]) == 1) MoveActor(i, 1);
 			UpdateData();
             InactivateButtons();
         }

@@ -960,7 +960,9 @@ namespace Peltatec
         {
             if (Filename != null)
             {
-                process = Process.Start(Filename);
+                // Mono under Linux answers Access denied for a document: there the desktop's opener is named.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) process = Process.Start("xdg-open", "\"" + Filename + "\"");
+                else process = Process.Start(Filename);
             }
         }
 

@@ -571,6 +571,7 @@ namespace Peltatec
                 de.LoadTemplate(_project.Template, true);
 
             _project.ObjectiveDetailedExportToWord(de, objective, "MicmacHeading3", "MicmacTextHeading3", true);
+            de.Close();
         }
         #endregion
 
@@ -588,6 +589,7 @@ namespace Peltatec
                 if (ApplyChanges(objective) == false) return;
                 _project.AddObjective(objective);
             }
+            DialogResult = DialogResult.OK;
             Close();
             //reinitialiser la liste des objectifs
             Form objectiveList = (Form)_project.WndMap["Peltatec." + WndType.DialogObjectiveList];

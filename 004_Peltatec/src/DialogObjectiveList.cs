@@ -748,6 +748,10 @@ namespace Peltatec
 					"© WELVETEC-QUANENIX-PELTATEC");
 			}
 			
+			// Under Mono the dialog refreshes this window, which rebuilds the list and drops its
+			// selection, so the selected rows are kept before it shows.
+			int[] selected = new int[listView.SelectedIndices.Count];
+			listView.SelectedIndices.CopyTo(selected, 0);
 			frmBox.ShowDialog();
 
 			if (frmBox.DialogResult == DialogResult.Yes)
@@ -755,10 +759,10 @@ namespace Peltatec
 				// Deleting from the highest selected index down keeps the lower indices valid. For
 				// example, with rows 1 and 3 selected, row 3 is removed first, so row 1 has not
 				// shifted.
-				for (int i = listView.SelectedIndices.Count - 1; i >= 0; i--)
+				for (int i = selected.Length - 1; i >= 0; i--)
 				{
 					// Suppression de l'objectif dans la liste, matrices et matricules
-					_project.RemoveObjective(listView.SelectedIndices[i]);
+					_project.RemoveObjective(selected[i]);
 				}
 				// Mettre à jour la liste et le graphe
 				UpdateData();
@@ -1271,9 +1275,12 @@ namespace Peltatec
 
 		private void buttonSort_Click(object sender, EventArgs e)
 		{
-			// The sort reorders the project's objective list in place. The dialog then rebuilds
-			// its rows from that list.
-			Sort.BubbleSort(_project.ObjectiveList, new Sort.ComparisonDelegate(CompMethod));
+			// The sort reorders the project's objective list in place by swapping neighbours with
+			// MoveObjective, so that 2MAO follows the objectives. The dialog then rebuilds its rows
+			// from that list.
+			for (int n = _project.ObjectiveList.Count - 1; n > 0; n--)
+				for (int i = 0; i < n; i++)
+					if (CompMethod(_project.ObjectiveList[i], _project.ObjectiveList[i + 1]) == 1) MoveObjective(i, 1);
 			UpdateData();
 		}
 

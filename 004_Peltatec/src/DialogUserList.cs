@@ -884,13 +884,17 @@ namespace Peltatec
 				    XmlLabelHandler.GetMsg("DialogUser.Delete.Text2")
 				    , "© Example Lab");
 			}
+			// Under Mono the dialog refreshes this window, which rebuilds the list and drops its
+			// selection, so the selected rows are kept before it shows.
+			int[] selected = new int[listView.SelectedIndices.Count];
+			listView.SelectedIndices.CopyTo(selected, 0);
 			dialogConfirmation.ShowDialog();
 			if (dialogConfirmation.DialogResult == DialogResult.Yes)
 			{
 				// Suppression des utilisateurs associés sélectionnés par l'utilisateur
-				for (int i = listView.SelectedIndices.Count - 1 ; i >= 0 ; i--)
+				for (int i = selected.Length - 1 ; i >= 0 ; i--)
 				{   
-					_project.RemoveUser(listView.SelectedIndices[i]) ;
+					_project.RemoveUser(selected[i]) ;
 				}
 				UpdateData();
 			}

@@ -22,9 +22,9 @@ namespace Peltatec
 		
 
 		/// <summary>
-		/// Only width-1 columns are set up, starting at rect.X and numbered consecutively; each
-		/// reads from the row below rect.Y through rect.Bottom. For rect.X=2 and width=4, columns
-		/// 2, 3 and 4 are set.
+		/// Only width-1 columns are set up, starting at rect.X+1, past the order column that the
+		/// list exports write first, and numbered consecutively; each reads from the row below
+		/// rect.Y through rect.Bottom. For rect.X=2 and width=4, columns 3, 4 and 5 are set.
 		/// </summary>
 		public static void PaintExcelColumnDialog(DialogExcelFilePropertiesColumned dialogChoose, System.Drawing.Rectangle rect, int width)
 
@@ -38,8 +38,8 @@ namespace Peltatec
 
 				dialogChoose.CheckedSet(i,true);
 
-				// j++ + rect.X: the offset is used, then incremented.
-				dialogChoose.ColumnSet(i,j+++rect.X);
+				// j++ + rect.X + 1: the offset is used, then incremented.
+				dialogChoose.ColumnSet(i,j+++rect.X+1);
 
 				dialogChoose.FirstYSet(i,rect.Y+1);
 

@@ -1270,7 +1270,9 @@ namespace Peltatec {
         private void ShowExcelSheet()
         {
             // No file is opened while Filename is unset.
-            if (Filename != null) process = Process.Start(Filename);
+            // Mono under Linux answers Access denied for a document: there the desktop's opener is named.
+            if (Filename != null && Environment.OSVersion.Platform == PlatformID.Unix) process = Process.Start("xdg-open", "\"" + Filename + "\"");
+            else if (Filename != null) process = Process.Start(Filename);
         }
         private void HideExcelSheet()
         {
