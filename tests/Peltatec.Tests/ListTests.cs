@@ -8,6 +8,8 @@ using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
+using static Peltatec.Tests.MainWindow;
+
 namespace Peltatec.Tests
 {
 	/// <summary>
@@ -23,16 +25,6 @@ namespace Peltatec.Tests
 			Project project = new Project(MainWindow.Instance);
 			typeof(global::Peltatec.Peltatec).GetField("project", Private).SetValue(MainWindow.Instance, project);
 			return project;
-		}
-
-		static T Get<T>(object o, string field)
-		{
-			return (T)o.GetType().GetField(field, Private).GetValue(o);
-		}
-
-		static object Call(object o, string method, params object[] args)
-		{
-			return o.GetType().GetMethod(method, Private).Invoke(o, args);
 		}
 
 		/// <summary>Answers the next modal window whose class is named typeName (until stopped).</summary>

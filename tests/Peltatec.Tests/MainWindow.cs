@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Xml;
 
 namespace Peltatec.Tests
@@ -19,6 +21,26 @@ namespace Peltatec.Tests
 				if (_main == null) _main = new global::Peltatec.Peltatec();
 				return _main;
 			}
+		}
+
+		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		/// <summary>A private field of o (or of one of its base classes), as the program's handlers read it.</summary>
+		public static T Get<T>(object o, string field)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, Private);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(field);
+		}
+
+		/// <summary>A method of o's own class, called as the program calls it (a menu or button handler, say).</summary>
+		public static object Call(object o, string method, params object[] args)
+		{
+			return o.GetType().GetMethods(Private | BindingFlags.Public | BindingFlags.DeclaredOnly)
+				.First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
 		}
 
 		/// <summary>A text of the shipped label file, read apart from the program.</summary>

@@ -7,6 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
+using static Peltatec.Tests.MainWindow;
+
 namespace Peltatec.Tests
 {
 	/// <summary>
@@ -47,16 +49,6 @@ namespace Peltatec.Tests
 				}
 			p.ComputeAllMAtrix();
 			return p;
-		}
-
-		static T Get<T>(object o, string field)
-		{
-			return (T)o.GetType().GetField(field, Private).GetValue(o);
-		}
-
-		static object Call(object o, string method, params object[] args)
-		{
-			return o.GetType().GetMethod(method, Private).Invoke(o, args);
 		}
 
 		/// <summary>Answers the next modal window whose class is named typeName.</summary>

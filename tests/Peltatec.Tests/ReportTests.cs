@@ -12,6 +12,8 @@ using DocumentFormat.OpenXml.Validation;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
+using static Peltatec.Tests.MainWindow;
+
 namespace Peltatec.Tests
 {
 	/// <summary>
@@ -33,16 +35,6 @@ namespace Peltatec.Tests
 			project.AddUser("Ann", "Smith", "ann@example.org", "", "", "", "", "", "");
 			project.Abstract = "The actors agree on employment.";
 			return project;
-		}
-
-		static object Call(object o, string method, params object[] args)
-		{
-			return o.GetType().GetMethod(method, Private).Invoke(o, args);
-		}
-
-		static T Get<T>(object o, string field)
-		{
-			return (T)o.GetType().GetField(field, Private).GetValue(o);
 		}
 
 		/// <summary>Opens the dialog as the menu item does, unchecks "complete report" and checks the given items.</summary>

@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+using static Peltatec.Tests.MainWindow;
+
 namespace Peltatec.Tests
 {
 	/// <summary>
@@ -47,22 +49,6 @@ namespace Peltatec.Tests
 				typeof(Form).GetMethod("OnClosed", Private).Invoke(f, new object[] { EventArgs.Empty });
 				f.Dispose();
 			}
-		}
-
-		static T Get<T>(object o, string field)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(field, Private);
-				if (f != null) return (T)f.GetValue(o);
-			}
-			throw new MissingFieldException(field);
-		}
-
-		static object Call(object o, string method, params object[] args)
-		{
-			return o.GetType().GetMethods(Private | BindingFlags.Public | BindingFlags.DeclaredOnly)
-				.First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(o, args);
 		}
 
 		/// <summary>Answers every modal window whose class is named typeName until the timer is stopped.</summary>
