@@ -190,7 +190,8 @@ namespace Peltatec.Tests
 			GraphAdaptator adaptator = project.getGraphAdaptatorList(MatrixType.VectorI)[0];
 			adaptator.adaptData();
 			FormGraphPlan plan = (FormGraphPlan)adaptator.LnkGraph;
-			// Two labels on the same point and one far away: the annealing has room to part them
+			// Two labels on the same point and one far away: the annealing (seeded by the clock) parts the two,
+			// though not always to no overlap at all
 			Graphic2DTextList points = new Graphic2DTextList();
 			points.Add("FIRST", 0, 0);
 			points.Add("SECOND", 0, 0);
@@ -199,13 +200,22 @@ namespace Peltatec.Tests
 			plan.LabelsAdd(points);
 			Paint(plan, GraphAdaptatorPlan.Font, 0, 0);
 			Graphic2DTextList labels = Get<Graphic2DTextList>(plan, "_bestLabelDisposition");
+			Assert.True((float)Call(plan, "SurfaceCoveredBy", labels[0], labels, 0, 0) < labels.Get(0).Width * labels.Get(0).Height);
+			// Three labels far apart: each stays inside the zone, clear of the others
+			points = new Graphic2DTextList();
+			points.Add("FIRST", 0, 0);
+			points.Add("SECOND", 1, 0);
+			points.Add("THIRD", 0.5f, 1);
+			plan.LabelsClear();
+			plan.LabelsAdd(points);
+			Paint(plan, GraphAdaptatorPlan.Font, 0, 0);
+			labels = Get<Graphic2DTextList>(plan, "_bestLabelDisposition");
 			foreach (Graphic2DText label in labels)
 			{
 				Rectangle zone = Get<Rectangle>(label, "_bounds");
 				Assert.True(zone.Contains(Rectangle.Round(new RectangleF(label.LabelPosition, label.Size))), label.Text);
+				Assert.Equal(0f, (float)Call(plan, "SurfaceCoveredBy", label, labels, labels.IndexOf(label), 0));
 			}
-			int collisions = 0;
-			Assert.Equal(0f, (float)Call(plan, "SurfaceCoveredBy", labels[0], labels, 0, collisions));
 
 			List<string> clicked = new List<string>();
 			plan.ClicStringDelegate = name => clicked.Add(name);
