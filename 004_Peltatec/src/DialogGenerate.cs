@@ -84,7 +84,7 @@ namespace Peltatec
 		private Project _project;
 		private string _filename;
 		private ArrayList _instancedAdaptators = new ArrayList();
-		private DialogGenerateProgress _progressBar;
+		private global::Peltatec.Dialogs.DialogGenerationInProgress _progressBar;
 		private Hashtable _labelHashTable = new Hashtable();
 		private System.Windows.Forms.Button buttonConfMatrix;
         private CheckedListBox checkedListBoxGraph;

@@ -30,6 +30,14 @@ namespace Peltatec.Dialogs
 			labelGeneration.Text = _labelHashTable["labelGeneration"].ToString();
 		}
 
+		#region Properties
+		public int Value
+		{
+			get { return progressBar.Value; }
+			set { progressBar.Value = value; }
+		}
+		#endregion
+
 		#region Code généré par le Concepteur Windows Form
 		/// <summary>
 		/// Nettoyage des ressources utilisées.
