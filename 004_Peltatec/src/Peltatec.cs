@@ -1634,7 +1634,7 @@ namespace Peltatec
 		}
 		private void menuItemFileDel_Click(object sender, System.EventArgs e)
 		{
-			SendKeys.Send("");
+			SendKeys.Send("{DEL}");
 		}
 		private void menuItemFileSelectAll_Click(object sender, System.EventArgs e)
 		{

@@ -60,6 +60,28 @@ namespace Peltatec.Tests
 			return Load("peltatec_msg_en.xml").GetElementsByTagName(key)[0].InnerText;
 		}
 
+		/// <summary>
+		/// A stand-in for the program name (the opener, the help viewer) in a new folder: each call appends
+		/// its arguments as a line of log. Returns the stand-in's path.
+		/// </summary>
+		public static string Recorder(string name, out string log)
+		{
+			string bin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(bin);
+			log = Path.Combine(bin, "log");
+			string program = Path.Combine(bin, name);
+			File.WriteAllText(program, "#!/bin/sh\necho \"$@\" >> " + log + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+			return program;
+		}
+
+		/// <summary>The lines of a recorder's log, once the started program has written it.</summary>
+		public static string[] Recorded(string log)
+		{
+			for (int i = 0; i < 100 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+			return File.ReadAllLines(log);
+		}
+
 		static XmlDocument Load(string file)
 		{
 			XmlDocument document = new XmlDocument();

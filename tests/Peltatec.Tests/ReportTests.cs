@@ -126,11 +126,7 @@ namespace Peltatec.Tests
 		public void PrintMenuHandsTheReportToThePrintCommandOnly()
 		{
 			// a stand-in for the opener that records the files it was handed
-			string bin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			Directory.CreateDirectory(bin);
-			string log = Path.Combine(bin, "log");
-			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> " + log + "\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			string bin = Path.GetDirectoryName(Recorder("xdg-open", out string log));
 			Project project = NewProject();
 			string path = Environment.GetEnvironmentVariable("PATH");
 			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);

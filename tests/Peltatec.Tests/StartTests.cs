@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,13 +41,45 @@ namespace Peltatec.Tests
 		}
 
 		[Fact]
-		public void AboutOpensWithItsLabels()
+		public void AboutOpensWithItsLabelsAndHandsItsLinkToTheOpener()
 		{
 			var unused = MainWindow.Instance;
 			DialogAboutPeltatec about = new DialogAboutPeltatec();
 			about.Show();
 			Assert.Equal(MainWindow.Label("Peltatec.DialogAboutPeltatec", "this"), about.Text);
-			about.Close();
+			string opener = MainWindow.Recorder("xdg-open", out string log);
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(opener) + ":" + path);
+			try
+			{
+				MainWindow.Call(about, "linkLabelOutils_LinkClicked", null, null);
+				Assert.Equal(new[] { MainWindow.Label("Peltatec.DialogAboutPeltatec", "linkLabelDiff") }, MainWindow.Recorded(log));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				about.Close();
+			}
+		}
+
+		[Fact]
+		public void HelpMenuHandsTheShippedHelpFileToTheViewer()
+		{
+			string viewer = MainWindow.Recorder("help-viewer", out string log);
+			string previous = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+			try
+			{
+				MainWindow.Call(MainWindow.Instance, "menuItemHelpHelp_Click", null, EventArgs.Empty);
+				string file = MainWindow.Recorded(log).Single().Replace('\\', '/');
+				Assert.Equal(Path.Combine(Application.StartupPath, "data_en", "peltatec-help_en.chm"), file);
+				// a compiled HTML Help file
+				Assert.Equal("ITSF", Encoding.ASCII.GetString(File.ReadAllBytes(file), 0, 4));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", previous);
+			}
 		}
 	}
 }
