@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -285,15 +286,15 @@ namespace ExcelDocumentEditor
         
         private Cell createCell(string text, string cell_ref)
         {
-            float number = 0;
-            if (!float.TryParse(text, out number))
+            double number = 0;
+            if (!double.TryParse(text, out number))
             {
                 Cell cell = new Cell() { DataType = CellValues.SharedString, CellReference = cell_ref, CellValue = new CellValue(addSharedString(text).ToString()) };
                 return cell;
             }
             else
             {
-                Cell cell = new Cell() { DataType = CellValues.Number, CellReference = cell_ref, CellValue = new CellValue(number.ToString().Replace(',','.')) };
+                Cell cell = new Cell() { DataType = CellValues.Number, CellReference = cell_ref, CellValue = new CellValue(number.ToString("R", CultureInfo.InvariantCulture)) };
                 return cell;
             }        
         }           
@@ -348,9 +349,9 @@ namespace ExcelDocumentEditor
                     if (j < r.ChildElements.Count)
                     {                                              
                         Cell c = (Cell)(r.ChildElements[j]);
-                        float number = 0;
+                        double number = 0;
                                 
-                        if (!float.TryParse(text, out number)) 
+                        if (!double.TryParse(text, out number)) 
                         {
                             c.DataType = CellValues.SharedString;
                             c.CellValue = new CellValue(addSharedString(text).ToString());
@@ -358,7 +359,7 @@ namespace ExcelDocumentEditor
                         else
                         {
                             c.DataType = CellValues.Number;
-                            c.CellValue = new CellValue(number.ToString().Replace(',', '.'));
+                            c.CellValue = new CellValue(number.ToString("R", CultureInfo.InvariantCulture));
                         }
                         names.Add(c.CellReference);
                     }
