@@ -36,6 +36,7 @@ namespace Peltatec
 			Brush backBrush, Brush foreBrush, 
 			bool alignToRight)
 		{
+			string text = null;
 			try
 			{
 				// Columns with index -1, or whose neighbouring cell text contains an underscore,
@@ -50,6 +51,7 @@ namespace Peltatec
 				{
 					backBrush = new SolidBrush(_color);
 				}
+				text = _grid[rowNum,_columnIndex +1].ToString();
 			}
 			catch(Exception e)
 			{
@@ -58,20 +60,21 @@ namespace Peltatec
 			finally
 			{
 				g.FillRectangle(backBrush, bounds);
-				if(_cellsAlignment == HorizontalAlignment.Right)
+				if(text != null && _cellsAlignment == HorizontalAlignment.Right)
 				{
 					// The text drawn comes from the next grid column, not this one, and is
 					// measured in the header font; right alignment shifts it so it ends one pixel
 					// from the right edge.
-					bounds.Offset(bounds.Width - (int)g.MeasureString(_grid[rowNum,_columnIndex+1].ToString(),_grid.HeaderFont).Width - 1,0);
+					bounds.Offset(bounds.Width - (int)g.MeasureString(text,_grid.HeaderFont).Width - 1,0);
 				}
-				if(_cellsAlignment == HorizontalAlignment.Center)
+				if(text != null && _cellsAlignment == HorizontalAlignment.Center)
 				{
 					// Centering offsets by half the spare width, e.g. a 100-wide cell with 40-wide
 					// text starts 30 in.
-					bounds.Offset((bounds.Width - (int)g.MeasureString(_grid[rowNum,_columnIndex+1].ToString(),_grid.HeaderFont).Width) / 2, 0);
+					bounds.Offset((bounds.Width - (int)g.MeasureString(text,_grid.HeaderFont).Width) / 2, 0);
 				}
-				g.DrawString(_grid[rowNum,_columnIndex+1].ToString(), _grid.HeaderFont, foreBrush, bounds);
+				if(text != null)
+					g.DrawString(text, _grid.HeaderFont, foreBrush, bounds);
 
 			}
 		}
