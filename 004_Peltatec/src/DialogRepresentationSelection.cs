@@ -123,8 +123,8 @@ namespace Peltatec
 			fillComboBoxAdptators();
 
 			// With a single representation available, the read-only text box replaces the combo.
-			// Items[0] assumes the list is not empty; an empty adaptor list throws here.
-			if(comboBoxChooseAdaptator.Items.Count <= 1) // si il y aucune autre représentation possible on met en readOnly le combobox
+			// An empty adaptor list keeps the combo visible and empty.
+			if(comboBoxChooseAdaptator.Items.Count == 1) // si il y aucune autre représentation possible on met en readOnly le combobox
 			{
 				comboBoxChooseAdaptator.Visible = false;
 				textBoxRepresentation.Visible	= true;
