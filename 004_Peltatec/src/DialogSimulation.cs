@@ -450,10 +450,10 @@ namespace Peltatec
 		{
 			try
 			{
-				// Needs at least one actor and at least one objective or theme.
+				// Needs at least one actor and at least one objective, or a theme when selecting by theme.
 				if(	this.checkedListBoxActors.CheckedItems.Count	== 0 ||	
 					(this.checkedListBoxObjectives.CheckedItems.Count== 0 && 
-					this.checkedListBoxThemes.CheckedItems.Count== 0)	)
+					(!radioButtonEnjeu.Checked || this.checkedListBoxThemes.CheckedItems.Count== 0))	)
 				{	
 					MessageBox.Show(XmlLabelHandler.GetMsg("ErreurParamSimu")); 
 					return;
