@@ -570,6 +570,8 @@ namespace Peltatec
 
 			// Mise à jour du contenu de la liste
 			listView.Items.Clear() ;
+			if (_project == null)
+				return;
 			for (int i = 0; i < _project.UserList.Count; i++)
 			{
 				User user = (User)_project.UserList[i];
@@ -871,11 +873,10 @@ namespace Peltatec
 			// delete the users
 			if (1 == listView.SelectedIndices.Count)
 			{
-				// The confirmation text uses the second and third cells of the row. With the
-				// default column set, these are the first name and last name.
-				ListViewItem item = listView.Items[ listView.SelectedIndices[ 0] ];
+				// The confirmation text uses the first name and last name of the selected user.
+				User item = (User)_project.UserList[ listView.SelectedIndices[ 0] ];
 				dialogConfirmation = new DialogConfirmation(XmlLabelHandler.GetMsg("DialogUser.Delete.Title"),
-				    XmlLabelHandler.GetMsg("DialogUser.Delete.Text1") + " \"" + item.SubItems[1].Text + " " + item.SubItems[2].Text + "\" ?"
+				    XmlLabelHandler.GetMsg("DialogUser.Delete.Text1") + " \"" + item.FirstName + " " + item.LastName + "\" ?"
 				    , "© Example Lab");
 			}
 			else
