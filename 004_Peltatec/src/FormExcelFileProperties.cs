@@ -36,11 +36,11 @@ namespace Peltatec {
 			InitializeComponent();
 
             // initialisation des combobox
-            domainUpDownLetters.SelectedIndex = 0;
+            domainUpDownLetters.SelectedIndex = domainUpDownLetters.Items.Count - 1;
             // Indices count from the top of the descending lists. Index 0 selects "IU" or "255",
             // and index 1 selects "IT" or "254".
             domainUpDownLetters2.SelectedIndex = 1;
-            domainUpDownNumbers.SelectedIndex = 0;
+            domainUpDownNumbers.SelectedIndex = domainUpDownNumbers.Items.Count - 1;
             domainUpDownNumbers2.SelectedIndex = 1;
             // récupération des libellés
             GetLabels();
