@@ -835,9 +835,19 @@ namespace Peltatec
 		}
 
 		/// <summary>
-		/// Draw this component into a temporary metafile.
+		/// Send this component to the clipboard.
 		/// </summary>
 		public override void SendToClipboard()
+		{
+			Metafile mtf = ExportToClipBoard();
+			SendToClipboard(mtf.GetHenhmetafile(), 14);
+			mtf.Dispose();
+		}
+
+		/// <summary>
+		/// Draw this component into a temporary metafile.
+		/// </summary>
+		private Metafile ExportToClipBoard()
 		{
 			Graphics g = this.CreateGraphics();
 			IntPtr hdc = g.GetHdc();
@@ -856,7 +866,7 @@ namespace Peltatec
 			g = Graphics.FromImage(mtf);
 			g.DrawImage(buf, 0, 0);
 			g.Dispose();
-			mtf.Dispose();
+			return mtf;
 		}
 
 		/// <summary>
@@ -876,7 +886,7 @@ namespace Peltatec
 
 			Size size = graphicsPanel.Size;
 			graphicsPanel.Width = zoneSize.Width;
-			this.SendToClipboard();
+			ExportToClipBoard().Dispose();
 			wordEditor.Image( tmp_image_file );
 			graphicsPanel.Size = size;
 			wordEditor.NewLine();
