@@ -603,7 +603,10 @@ namespace Peltatec
 		{
 			try
 			{
-				SendToClipboard( GraphAdaptatorDataGrid.Font);
+				Metafile clipMetafile = new Metafile(SendToClipboard( GraphAdaptatorDataGrid.Font));
+				Bitmap clipBitmap = new Bitmap(clipMetafile);
+				clipMetafile.Dispose();
+				Clipboard.SetDataObject(clipBitmap, true);
 			}  
 			catch { } 
 		}
@@ -615,6 +618,7 @@ namespace Peltatec
             // Column 0 holds the row titles, so value parsing starts at column 1. Parsing uses the
             // current culture, and a "_" cell makes Convert throw. The error reaches the caller's
             // message box.
+            float[,] values = new float[_dataTable.Rows.Count, _dataTable.Columns.Count - 1];
             for (int i = 0; i < _dataTable.Rows.Count; i++)
             {
                 for (int j = 1; j < _dataTable.Columns.Count; j++)
@@ -643,11 +647,14 @@ namespace Peltatec
                         MessageBox.Show(XmlLabelHandler.GetMsg("ErreurValueMatrice2")+" [" + (i+1) + "," + (col+1) + "].", XmlLabelHandler.GetMsg("Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    // Cells are written as they pass the checks. When a later cell fails, the
-                    // cells before it have already been written to the matrix.
-                    _matrix[i, col] = res;
+                    // Cells are kept as they pass the checks and written to the matrix only
+                    // once every cell has passed.
+                    values[i, col] = res;
                 }
             }
+            for (int i = 0; i < values.GetLength(0); i++)
+                for (int col = 0; col < values.GetLength(1); col++)
+                    _matrix[i, col] = values[i, col];
             
             ((MatrixComputed)_matrix).inspectObervers();
 
@@ -1544,7 +1551,9 @@ namespace Peltatec
                     // closes without saving.
                     if (confirm.DialogResult == DialogResult.Yes)
                     {
+                        e.Cancel = true;
                         ValidateMatrix();
+                        e.Cancel = _matrixChanged;
                     }
                     else
                         if (confirm.DialogResult == DialogResult.Cancel)
