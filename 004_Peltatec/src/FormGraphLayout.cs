@@ -205,7 +205,9 @@ namespace Peltatec
 		/// </summary>
 		public override void SendToClipboard()
 		{
-			ExportToClipBoard();
+			Metafile metafile = ExportToClipBoard();
+			SendToClipboard(metafile.GetHenhmetafile(), 14);
+			metafile.Dispose();
 		}
 
 
@@ -231,7 +233,7 @@ namespace Peltatec
 			graphPanel.Size = new Size (frameSize.Width, frameSize.Height/2);
 			wordEditor.SetTextStyle("MicmacBlockTextCentered");
 
-			SendToClipboard();
+			ExportToClipBoard().Dispose();
 			string tempImagePath = DocumentEditor.getImagePath();
 			_backBufferImage.Save(tempImagePath);
 			wordEditor.Image(tempImagePath);
@@ -298,9 +300,9 @@ namespace Peltatec
 					if(graph[x, y] != 0f)
 					{
 						// Zero is used as "unset". A genuine minimum of 0 is replaced by the next
-						// value, and the min/max is read from [y, x] while the test is on [x, y].
-						_valMin = (float)((_valMin == 0) ? (graph[y, x]) : Math.Min(_valMin, graph[y, x]));
-						_valMax = Math.Max(_valMax, graph[y, x]);
+						// value.
+						_valMin = (float)((_valMin == 0) ? (graph[x, y]) : Math.Min(_valMin, graph[x, y]));
+						_valMax = Math.Max(_valMax, graph[x, y]);
 						flag = true;
 
 						// Collects the distinct nonzero values as keys. Duplicates fold into one
@@ -457,9 +459,9 @@ namespace Peltatec
 
 
 		/// <summary>
-		/// Export the drawing to clipboard.
+		/// Draws the graph into a metafile for the clipboard.
 		/// </summary>
-		private void ExportToClipBoard()
+		private Metafile ExportToClipBoard()
 		{
 			_needRepaint = true;
 			Graphics g = Graphics.FromHwnd(graphPanel.Handle);
@@ -471,7 +473,8 @@ namespace Peltatec
 			g = Graphics.FromImage(metafile);
 			g.DrawImage(_backBufferImage, 0, 0);
 			g.Dispose();
-		}// end private void ExportToClipBoard
+			return metafile;
+		}// end private Metafile ExportToClipBoard
 
 
 
@@ -878,12 +881,11 @@ namespace Peltatec
 
 			// Recupere les conjonctions
 			ArrayList conjunctions = new ArrayList();
-			// Indices i and j here are positions in _bestLabelDisposition, but they index _graph,
-			// which uses indices from the full _graphic2DList. The two agree only while no label
-			// has been filtered out.
+			// Indices i and j here are positions in _bestLabelDisposition; _graph is indexed in
+			// the full _graphic2DList.
 			for(int i=0; i<_bestLabelDisposition.Count; i++)
 				for(int j=i+1; j<_bestLabelDisposition.Count; j++)
-					if(	_graph[i, j] != 0 && _graph[j, i] != 0)
+					if(	_graph[GraphIndex(i), GraphIndex(j)] != 0 && _graph[GraphIndex(j), GraphIndex(i)] != 0)
 					{
 						conj = new Pair(0, 0);
 						
@@ -978,14 +980,30 @@ namespace Peltatec
 
 			// Each neighbour's pull is weighted by the rank of the arc value in _arcMap, not by
 			// the raw value, so the strongest distinct value pulls hardest. The lookup uses
-			// _graph[srcIndex, i]. When only the reverse entry is nonzero, the key is 0, which
-			// _arcMap never holds.
+			// whichever of the two entries is nonzero, indexed in the full _graphic2DList.
+			int src = GraphIndex(srcIndex);
+
 			for(int i=0; i<_bestLabelDisposition.Count; i++)
-				if(_graph[srcIndex, i] != 0 || _graph[i, srcIndex] != 0)
-					ret += ((int)_arcMap[_graph[srcIndex, i]]) * ForceAttraction(pt, _bestLabelDisposition.Get(i).PointPosition);
+			{
+				int dst = GraphIndex(i);
+				float val = (_graph[src, dst] != 0) ? _graph[src, dst] : _graph[dst, src];
+				if(val != 0)
+					ret += ((int)_arcMap[val]) * ForceAttraction(pt, _bestLabelDisposition.Get(i).PointPosition);
+			}
 
 			return ret;
 		}// end private void ForceAttraction
+
+
+
+		/// <summary>
+		/// Index in _graphic2DList of a label of _bestLabelDisposition.
+		/// </summary>
+		private int GraphIndex(int listIndex)
+		{
+			int index = ((ArrayList)_graphic2DList).IndexOf(_bestLabelDisposition.Get(listIndex));
+			return (index < 0) ? listIndex : index;
+		}// end private int GraphIndex
 
 
 
