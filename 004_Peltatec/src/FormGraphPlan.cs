@@ -2410,7 +2410,8 @@ namespace Peltatec
         {
             // Removes the last character, taken to be '%'. Input that cannot be parsed is ignored
             // and the previous percentage is kept. "75%" gives 0.75.
-            string percent = comboBoxPercent.Text.Substring(0, comboBoxPercent.Text.Length -1);
+            string selected = comboBoxPercent.SelectedItem.ToString();
+            string percent = selected.Substring(0, selected.Length -1);
 
             try
             {
@@ -2446,6 +2447,8 @@ namespace Peltatec
         private void comboBoxPercent_KeyDown(object sender, KeyEventArgs e)
         {
             _lastKey = e.KeyValue;
+            if(e.KeyCode == Keys.Enter)
+                comboBoxPercent_TextChanged(sender, EventArgs.Empty);
         }
 
         #endregion
