@@ -110,16 +110,21 @@ namespace Peltatec
         /// </summary>
         public override void ConstructFormAndPasteEmfToClipBoard()
         {
+            FormGraph formGB = _lnkGraph;
+
             if (_lnkGraph == null)
             {
                 _lnkGraph = new FormGraphDataGrid(project, this, _formTitle, _legend, false);
+                // Maximized so the copy shows as much of the grid as possible.
+                _lnkGraph.WindowState = FormWindowState.Maximized;
+                computeAndDrawGraph(_lnkGraph);
             }
-            // Maximized so the copy shows as much of the grid as possible.
-            _lnkGraph.WindowState = FormWindowState.Maximized;
-            computeAndDrawGraph(_lnkGraph);
             _lnkGraph.SendToClipboard();
-            _lnkGraph.Close();
-            _lnkGraph = null;
+            if (formGB == null)
+            {
+                _lnkGraph.Close();
+                _lnkGraph = null;
+            }
         }
 
         /// <summary>
