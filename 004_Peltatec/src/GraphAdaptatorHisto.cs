@@ -63,6 +63,7 @@ namespace Peltatec
         }
         public override void ConstructFormAndPasteEmfToClipBoard()
         {
+            FormGraph formGraph = _lnkGraph;
             if (_lnkGraph == null)
             {
                 _lnkGraph = new FormGraphHisto(project, this, _formTitle);
@@ -72,8 +73,11 @@ namespace Peltatec
             }
             computeAndDrawGraph(_lnkGraph);
             _lnkGraph.SendToClipboard();
-            _lnkGraph.Close();
-            _lnkGraph = null;
+            if (formGraph == null)
+            {
+                _lnkGraph.Close();
+                _lnkGraph = null;
+            }
         }
         /// <summary>
         /// An open window is copied as it is, without redrawing. Otherwise a temporary window is
