@@ -2571,7 +2571,11 @@ namespace Peltatec
 			{
 				DialogResult result = ConfirmationAsk();
 				if ( result == DialogResult.Yes)
+				{
 					FileSaveProject();
+					if (project.FileName=="")
+						return false;
+				}
 				else if(result == DialogResult.Cancel)
 					return false;
 			}
