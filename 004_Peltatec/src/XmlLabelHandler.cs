@@ -14,6 +14,7 @@ namespace Peltatec
 
 		private static Hashtable _allLabelByClassHashTable = new Hashtable();
 		private static XmlDocument _xmlMsg = new XmlDocument();
+		private static bool _validationFailed;
 
 		/// <summary>
 		/// Returns the class dictionary
@@ -82,20 +83,21 @@ namespace Peltatec
 				XmlValidatingReader validatingReader = new XmlValidatingReader(reader);
 				validatingReader.ValidationType = ValidationType.DTD;
 				validatingReader.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);
+				_validationFailed = false;
 				// The whole file is read only so that the DTD validation events fire.
 				while (validatingReader.Read()) { }
 				reader.Close();
 			}
 			catch (Exception e)
 			{
-				// Only exceptions make validation fail. Validation errors that go to the handler
-				// are shown, but still return true.
+				// Exceptions make validation fail. Validation errors that go to the handler
+				// are shown, and also make validation fail.
 				System.Windows.Forms.MessageBox.Show(e.Message);
 				reader.Close();
 				return false;
 			}
 
-			return true;
+			return !_validationFailed;
 		}
 		
 		/// <summary>
@@ -107,6 +109,7 @@ namespace Peltatec
 		{
 			// This reads captions from _xmlMsg, so the message file must already be loaded when
 			// validation errors occur.
+			_validationFailed = true;
 			System.Windows.Forms.MessageBox.Show(GetMsg("ErreurFichier") +"\r\n\r\n" + args.Message, GetMsg("Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 	}
