@@ -81,7 +81,8 @@ namespace Peltatec
             public override void ConstructFormAndPasteEmfToClipBoard()
             {                                
                 // Uses a temporary form when none is linked; it is closed and unlinked after
-                // copying, and an already linked form is closed as well.
+                // copying, and an already linked form stays open.
+                FormGraph formGraph = _lnkGraph;
                 if (_lnkGraph == null)
                 {
                     _lnkGraph = new FormGraphBalance(project, this, _formTitle);
@@ -89,8 +90,11 @@ namespace Peltatec
 
                 computeAndDrawGraph(_lnkGraph);                
                 _lnkGraph.SendToClipboard();              
-                _lnkGraph.Close();
-                _lnkGraph = null;
+                if (formGraph == null)
+                {
+                    _lnkGraph.Close();
+                    _lnkGraph = null;
+                }
             }
 
             /// <summary>
