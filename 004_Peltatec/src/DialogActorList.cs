@@ -818,11 +818,10 @@ namespace Peltatec
 
 			if (listView.SelectedIndices.Count == 1) 
 			{
-				// The name shown in the confirmation is taken from the second column as currently
-				// displayed.
-				ListViewItem li = listView.Items[listView.SelectedIndices[0]];
+				// The name shown in the confirmation is the long name of the selected actor.
+				Element actor = _project.ActorList[listView.SelectedIndices[0]];
 
-				dialog = new DialogConfirmation(XmlLabelHandler.GetMsg("DialogActor.Delete.Title"), XmlLabelHandler.GetMsg("DialogActor.Delete.Text1") + " \"" + li.SubItems[1].Text + "\" ?", "© WELVETEC-QUANENIX-PELTATEC");
+				dialog = new DialogConfirmation(XmlLabelHandler.GetMsg("DialogActor.Delete.Title"), XmlLabelHandler.GetMsg("DialogActor.Delete.Text1") + " \"" + actor.LongLabel + "\" ?", "© WELVETEC-QUANENIX-PELTATEC");
 			}
 			else 
 			{

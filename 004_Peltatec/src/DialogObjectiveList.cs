@@ -734,10 +734,10 @@ namespace Peltatec
 			// demander confirmation
 			if (listView.SelectedIndices.Count == 1)
 			{
-				ListViewItem Object = listView.Items[listView.SelectedIndices[0]];
+				Element Object = _project.ObjectiveList[listView.SelectedIndices[0]];
 				frmBox = new DialogConfirmation(
 					XmlLabelHandler.GetMsg("DialogObj.Delete.Title"), 
-					XmlLabelHandler.GetMsg("DialogObj.Delete.Text1") + " \"" + Object.SubItems[1].Text + "\" ?" , 
+					XmlLabelHandler.GetMsg("DialogObj.Delete.Text1") + " \"" + Object.LongLabel + "\" ?" , 
 					"© WELVETEC-QUANENIX-PELTATEC");
 			}
 			else
