@@ -22,7 +22,7 @@ namespace Peltatec.Tests
 			DateTime before = DateTime.Now.AddSeconds(-1);
 			var writer = new ExcelDocumentEditor.DocumentEditor();
 			writer.New(false);
-			writer.ExportToExcel(new object[,] { { "Label", "Short" }, { "Government", "GOV" }, { "Unions", "2.5" } }, 2, 1);
+			writer.ExportToExcel(new object[,] { { "Label", "Short" }, { "Government", "GOV" }, { "Unions", "2.5" }, { "Phone", "612345678" } }, 2, 1);
 			writer.AdjustsSeparetelyCellsWidth(2, 4);
 			writer.Close();
 			string file = new DirectoryInfo(TmpFolder).GetFiles("*.xlsx").Where(f => f.LastWriteTime >= before)
@@ -31,13 +31,15 @@ namespace Peltatec.Tests
 			var reader = new ExcelDocumentEditor.DocumentEditor();
 			reader.Open(false, file);
 			System.Drawing.Rectangle used = reader.GetPossibleRectangle();
-			Assert.Equal(new System.Drawing.Rectangle(2, 1, 1, 2), used);
+			Assert.Equal(new System.Drawing.Rectangle(2, 1, 1, 3), used);
 			object[,] cells = reader.ImportFromExcel(used.X, used.Y, used.Right + 1, used.Bottom + 1);
 			reader.Close();
 			// ImportFromExcel answers [column, row]
 			Assert.Equal("Government", cells[0, 1]);
 			Assert.Equal("GOV", cells[1, 1]);
 			Assert.Equal("2.5", cells[1, 2]);
+			// A number of nine digits keeps them all
+			Assert.Equal("612345678", cells[1, 3]);
 		}
 
 		[Fact]

@@ -163,6 +163,12 @@ namespace Peltatec.Tests
 			Call(main, "Peltatec_Closing", main, closing);
 			Assert.True(closing.Cancel);
 
+			// Yes on a project never saved goes to Save As; cancelling it keeps the project open
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+			Answer("DialogConfirmation", f => { Answer("DialogForm", g => ((Button)g.CancelButton).PerformClick()); ((Button)f.AcceptButton).PerformClick(); });
+			Assert.False(main.FileCloseCurrentProject());
+			Assert.Same(p, Get<Project>(main, "project"));
+
 			string file = TempFile();
 			p.FileName = file;
 			Answer("DialogConfirmation", f => ((Button)f.AcceptButton).PerformClick());
@@ -210,6 +216,12 @@ namespace Peltatec.Tests
 			Get<CheckedListBox>(d, "checkedListBoxActors").SetItemChecked(2, true);
 			Get<RadioButton>(d, "radioButtonEnjeu").Checked = true;
 			Get<CheckedListBox>(d, "checkedListBoxThemes").SetItemChecked(0, true);
+			// Back to objectives with none checked: the checked theme does not count, OK is refused
+			Get<RadioButton>(d, "radioButtonObj").Checked = true;
+			Answer("MessageBoxForm", f => f.Close());
+			Call(d, "buttonOK_Click", null, EventArgs.Empty);
+			Assert.Equal(2, p.ObjectiveList.Count);
+			Get<RadioButton>(d, "radioButtonEnjeu").Checked = true;
 			Call(d, "buttonOK_Click", null, EventArgs.Empty);
 			Assert.Equal(new[] { "A1", "A3" }, p.ActorList.Cast<Actor>().Select(a => a.ShortLabel));
 			Assert.Equal(new[] { "O1" }, p.ObjectiveList.Cast<Objective>().Select(o => o.ShortLabel));

@@ -111,11 +111,22 @@ namespace Peltatec.Tests
 			grid = (FormGraphDataGrid)project.getGraphAdaptatorList(MatrixType.Matrix2MAO)[0].LnkGraph;
 			ok.Stop();
 			typeof(FormGraphDataGrid).GetField("start", Private).SetValue(grid, false);
-			Get<DataTable>(grid, "_dataTable").Rows[2][1] = "-4";
+			DataTable cells = Get<DataTable>(grid, "_dataTable");
+			cells.Rows[0][1] = "3";
+			cells.Rows[1][1] = "9";
 			Timer yes = Answer("DialogConfirmation", f => f.DialogResult = DialogResult.Yes);
+			Timer error = Answer("MessageBoxForm", f => f.Close());
+			var closing = new System.ComponentModel.CancelEventArgs();
+			Call(grid, "FormGraphDataGrid_Closing", grid, closing);
+			// A value out of range keeps the window open with the edits, and writes no cell
+			Assert.True(closing.Cancel);
+			Assert.Equal(2f, project.Provide(MatrixType.Matrix2MAO)[0, 0]);
+			cells.Rows[1][1] = "-3";
+			cells.Rows[2][1] = "-4";
 			Call(grid, "FormGraphDataGrid_Closing", grid, new System.ComponentModel.CancelEventArgs());
 			yes.Stop();
-			Assert.Equal(-4f, project.Provide(MatrixType.Matrix2MAO)[2, 0]);
+			error.Stop();
+			Assert.Equal(new[] { 3f, -4f }, new[] { project.Provide(MatrixType.Matrix2MAO)[0, 0], project.Provide(MatrixType.Matrix2MAO)[2, 0] });
 		}
 
 		[Fact]
@@ -167,6 +178,8 @@ namespace Peltatec.Tests
 			Get<ComboBox>(balance, "comboBoxActors").Text = "UNI";
 			Call(balance, "buttonActorMove_Click", null, EventArgs.Empty);
 			Assert.True(inside(plates[0], "UNI"));
+			// Its export to Word draws it without the clipboard
+			balance.SendToWord();
 
 			// Navigation tree: a double-click on every leaf under Data and Results opens its view again
 			CloseViews();
@@ -328,6 +341,8 @@ namespace Peltatec.Tests
 			Func<string> links = () => string.Join(" ", Get<ArrayList>(graph, "_edge").Cast<Pair>().Select(e =>
 				((Graphic2DText)((Pair)e.Second).First).Text + "-" + ((Graphic2DText)((Pair)e.Second).Second).Text + ":" + e.First));
 			Assert.Equal("FIRM-UNI:3 FIRM-GOV:1.5", links());
+			// Its export to Word draws it without the clipboard
+			graph.SendToWord();
 			Call(graph, "PercentCalc", "50%");
 			Assert.Equal("FIRM-UNI:3", links());
 			Call(graph, "PercentCalc", "100%");
