@@ -13,86 +13,80 @@ namespace Peltatec
 			this._formTitle = XmlLabelHandler.GetMsg("matrice1MAO");
 			this.ReadOnly = true;
 			this.FloatDisplay = false;
-			string[] array = new string[5];
-			array[0] = XmlLabelHandler.GetMsg("legend1MAO1");
-			array[1] = "\r\n";
-			array[2] = XmlLabelHandler.GetMsg("legend1MAO2");
-			array[3] = "\r\n";
-			array[4] = XmlLabelHandler.GetMsg("legend1MAO3");
-			this.Legend = string.Concat(array);
+			this.Legend = XmlLabelHandler.GetMsg("legend1MAO1") + "\r\n" + XmlLabelHandler.GetMsg("legend1MAO2") + "\r\n" + XmlLabelHandler.GetMsg("legend1MAO3");
 		}
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
 			MatrixDefault matrixDefault = this.project.Provide(this._matrixType);
 			// Three extra rows hold per-objective counts and one extra column holds the per-actor
 			// total, so the shape is (actors + 3) by (objectives + 1).
-			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
+			MatrixDefault matrix = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					matrixDefault2[i, j] = matrixDefault[i, j];
+					matrix[i, j] = matrixDefault[i, j];
 				}
 			}
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
-				float num = 0f;
+				float total = 0f;
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
 					// Absolute values are summed, so opposing positions add to the actor's total
 					// instead of cancelling. For example, a row of 1, -1, 0 gives 2.
-					num += System.Math.Abs(matrixDefault2[i, j]);
+					total += System.Math.Abs(matrix[i, j]);
 				}
-				matrixDefault2[i, matrixDefault.Width] = num;
+				matrix[i, matrixDefault.Width] = total;
 			}
 			for (int i = 0; i < matrixDefault.Width; i++)
 			{
-				float num2 = 0f;
-				float num3 = 0f;
-				float num4 = 0f;
+				float agree = 0f;
+				float disagree = 0f;
+				float positions = 0f;
 				for (int j = 0; j < matrixDefault.Height; j++)
 				{
-					if (matrixDefault2[j, i] > 0f)
+					if (matrix[j, i] > 0f)
 					{
-						num2 += 1f;
-						num4 += 1f;
+						agree += 1f;
+						positions += 1f;
 					}
-					else if (matrixDefault2[j, i] < 0f)
+					else if (matrix[j, i] < 0f)
 					{
 						// Disagreements are counted downward, so this row is zero or negative.
 						// Three opposing actors give -3.
-						num3 -= 1f;
+						disagree -= 1f;
 						// Zero cells count as neither agreement nor disagreement, so this total is
 						// the number of non-zero positions.
-						num4 += 1f;
+						positions += 1f;
 					}
 				}
-				matrixDefault2[matrixDefault.Height, i] = num2;
-				matrixDefault2[matrixDefault.Height + 1, i] = num3;
-				matrixDefault2[matrixDefault.Height + 2, i] = num4;
+				matrix[matrixDefault.Height, i] = agree;
+				matrix[matrixDefault.Height + 1, i] = disagree;
+				matrix[matrixDefault.Height + 2, i] = positions;
 			}
 			// float.MaxValue marks the corner cells where the extra rows meet the extra column and
 			// no value is defined.
-			matrixDefault2[matrixDefault.Height, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 1, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 2, matrixDefault.Width] = 3.40282347E+38f;
-			ElementList elementList = new ElementList();
+			matrix[matrixDefault.Height, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 1, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 2, matrixDefault.Width] = float.MaxValue;
+			ElementList rowTitles = new ElementList();
 			for (int i = 0; i < this.project.ActorList.Count; i++)
 			{
-				elementList.Add(this.project.ActorList[i]);
+				rowTitles.Add(this.project.ActorList[i]);
 			}
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos")));
-			ElementList elementList2 = new ElementList();
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos")));
+			ElementList columnTitles = new ElementList();
 			for (int k = 0; k < this.project.ObjectiveList.Count; k++)
 			{
-				elementList2.Add(this.project.ObjectiveList[k]);
+				columnTitles.Add(this.project.ObjectiveList[k]);
 			}
-			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
-			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix1MAO;
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
+			matrix.Type = MatrixType.Matrix1MAO;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix1MAO"));
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
+			((FormGraphDataGrid)formGraph).drawGraph(matrix, rowTitles, columnTitles, 3, 1);
 		}
 	}
 }

@@ -32,71 +32,71 @@ namespace Peltatec
 		{
 			// This always reads Matrix2MAO, whatever matrix type was passed to the constructor.
 			MatrixDefault matrixDefault = this.project.Provide(MatrixType.Matrix2MAO);
-			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
+			MatrixDefault matrix = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					matrixDefault2[i, j] = matrixDefault[i, j];
+					matrix[i, j] = matrixDefault[i, j];
 				}
 			}
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
-				float num = 0f;
+				float total = 0f;
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
 					// Absolute values are summed, so positive and negative positions both add to
 					// the actor's total.
-					num += System.Math.Abs(matrixDefault2[i, j]);
+					total += System.Math.Abs(matrix[i, j]);
 				}
-				matrixDefault2[i, matrixDefault.Width] = num;
+				matrix[i, matrixDefault.Width] = total;
 			}
 			for (int i = 0; i < matrixDefault.Width; i++)
 			{
-				float num2 = 0f;
-				float num3 = 0f;
+				float positive = 0f;
+				float negative = 0f;
 				for (int j = 0; j < matrixDefault.Height; j++)
 				{
-					if (matrixDefault2[j, i] > 0f)
+					if (matrix[j, i] > 0f)
 					{
-						num2 += matrixDefault2[j, i];
+						positive += matrix[j, i];
 					}
-					else if (matrixDefault2[j, i] < 0f)
+					else if (matrix[j, i] < 0f)
 					{
 						// Negative values accumulate here, so this total is zero or negative.
-						num3 += matrixDefault2[j, i];
+						negative += matrix[j, i];
 					}
 				}
-				matrixDefault2[matrixDefault.Height, i] = num2;
-				matrixDefault2[matrixDefault.Height + 1, i] = num3;
+				matrix[matrixDefault.Height, i] = positive;
+				matrix[matrixDefault.Height + 1, i] = negative;
 				// Subtracting the negative total gives the sum of absolute values. For example, a
 				// column of 2, -3 gives 2 and -3 in the first two rows and 5 in this one.
-				matrixDefault2[matrixDefault.Height + 2, i] = num2 - num3;
+				matrix[matrixDefault.Height + 2, i] = positive - negative;
 			}
 			// float.MaxValue marks the corner cells where the extra rows meet the extra column and
 			// no value is defined.
-			matrixDefault2[matrixDefault.Height, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 1, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 2, matrixDefault.Width] = 3.40282347E+38f;
-			ElementList elementList = new ElementList();
+			matrix[matrixDefault.Height, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 1, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 2, matrixDefault.Width] = float.MaxValue;
+			ElementList rowTitles = new ElementList();
 			for (int i = 0; i < this.project.ActorList.Count; i++)
 			{
-				elementList.Add(this.project.ActorList[i]);
+				rowTitles.Add(this.project.ActorList[i]);
 			}
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos")));
-			ElementList elementList2 = new ElementList();
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbPos")));
+			ElementList columnTitles = new ElementList();
 			for (int j = 0; j < this.project.ObjectiveList.Count; j++)
 			{
-				elementList2.Add(this.project.ObjectiveList[j]);
+				columnTitles.Add(this.project.ObjectiveList[j]);
 			}
-			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.Sum")));
 			// The type is set to Matrix2MAOR rather than Matrix2MAO, so the grid can tell this
 			// view apart from the editable one.
-			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix2MAOR;
+			matrix.Type = MatrixType.Matrix2MAOR;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix2MAO"));
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
+			((FormGraphDataGrid)formGraph).drawGraph(matrix, rowTitles, columnTitles, 3, 1);
 		}
 	}
 }

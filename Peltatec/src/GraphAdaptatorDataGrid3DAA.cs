@@ -16,12 +16,12 @@ namespace Peltatec
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
 			MatrixDefault matrixDefault = this.project.Provide(this._matrixType);
-			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 2, matrixDefault.Width);
+			MatrixDefault matrix = new MatrixDefault(matrixDefault.Height + 2, matrixDefault.Width);
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					matrixDefault2[i, j] = matrixDefault[i, j];
+					matrix[i, j] = matrixDefault[i, j];
 				}
 			}
 			VectorDefault vectorDefault = (VectorDefault)this.project.Provide(MatrixType.Vector3Di);
@@ -29,16 +29,16 @@ namespace Peltatec
 			{
 				// Vector entries are written across the columns. The vector's height must not
 				// exceed the matrix width.
-				matrixDefault2[matrixDefault.Height, i] = vectorDefault[i];
+				matrix[matrixDefault.Height, i] = vectorDefault[i];
 			}
 			ScalarDefault scalarDefault = (ScalarDefault)this.project.Provide(MatrixType.Scalar3D);
 			// The scalar takes only the first cell of the last row.
-			matrixDefault2[matrixDefault.Height + 1, 0] = scalarDefault.Value;
+			matrix[matrixDefault.Height + 1, 0] = scalarDefault.Value;
 			for (int i = 1; i < vectorDefault.Height; i++)
 			{
 				// The rest of the scalar row is filled with float.MaxValue, which marks those
 				// cells as having no value.
-				matrixDefault2[matrixDefault.Height + 1, i] = 3.40282347E+38f;
+				matrix[matrixDefault.Height + 1, i] = float.MaxValue;
 			}
 			ElementList elementList = new ElementList();
 			for (int i = 0; i < this.project.ActorList.Count; i++)
@@ -47,9 +47,9 @@ namespace Peltatec
 			}
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridDAA.Text")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree"), XmlLabelHandler.GetMsg("GraphAdaptatorDAA.Degree")));
-			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix3DAA;
+			matrix.Type = MatrixType.Matrix3DAA;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix3DAA"));
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, this.project.ActorList, 2, 0);
+			((FormGraphDataGrid)formGraph).drawGraph(matrix, elementList, this.project.ActorList, 2, 0);
 		}
 	}
 }

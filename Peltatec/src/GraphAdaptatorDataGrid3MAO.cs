@@ -15,69 +15,69 @@ namespace Peltatec
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
 			MatrixDefault matrixDefault = this.project.Provide(this._matrixType);
-			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
+			MatrixDefault matrix = new MatrixDefault(matrixDefault.Height + 3, matrixDefault.Width + 1);
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					matrixDefault2[i, j] = matrixDefault[i, j];
+					matrix[i, j] = matrixDefault[i, j];
 				}
 			}
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
-				float num = 0f;
+				float total = 0f;
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					num += System.Math.Abs(matrixDefault2[i, j]);
+					total += System.Math.Abs(matrix[i, j]);
 				}
-				matrixDefault2[i, matrixDefault.Width] = num;
+				matrix[i, matrixDefault.Width] = total;
 			}
 			for (int i = 0; i < matrixDefault.Width; i++)
 			{
-				float num2 = 0f;
-				float num3 = 0f;
-				float num4 = 0f;
+				float positive = 0f;
+				float negative = 0f;
+				float mobilisation = 0f;
 				for (int j = 0; j < matrixDefault.Height; j++)
 				{
-					if (matrixDefault2[j, i] > 0f)
+					if (matrix[j, i] > 0f)
 					{
-						num2 += matrixDefault2[j, i];
+						positive += matrix[j, i];
 						// This total adds the magnitudes of both signs. For example, a column of
 						// 4, -2 gives 4, -2 and 6.
-						num4 += matrixDefault2[j, i];
+						mobilisation += matrix[j, i];
 					}
-					else if (matrixDefault2[j, i] < 0f)
+					else if (matrix[j, i] < 0f)
 					{
-						num3 += matrixDefault2[j, i];
-						num4 -= matrixDefault2[j, i];
+						negative += matrix[j, i];
+						mobilisation -= matrix[j, i];
 					}
 				}
-				matrixDefault2[matrixDefault.Height, i] = num2;
-				matrixDefault2[matrixDefault.Height + 1, i] = num3;
-				matrixDefault2[matrixDefault.Height + 2, i] = num4;
+				matrix[matrixDefault.Height, i] = positive;
+				matrix[matrixDefault.Height + 1, i] = negative;
+				matrix[matrixDefault.Height + 2, i] = mobilisation;
 			}
 			// float.MaxValue marks the corner cells where the extra rows meet the extra column and
 			// no value is defined.
-			matrixDefault2[matrixDefault.Height, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 1, matrixDefault.Width] = 3.40282347E+38f;
-			matrixDefault2[matrixDefault.Height + 2, matrixDefault.Width] = 3.40282347E+38f;
-			ElementList elementList = new ElementList();
+			matrix[matrixDefault.Height, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 1, matrixDefault.Width] = float.MaxValue;
+			matrix[matrixDefault.Height + 2, matrixDefault.Width] = float.MaxValue;
+			ElementList rowTitles = new ElementList();
 			for (int i = 0; i < this.project.ActorList.Count; i++)
 			{
-				elementList.Add(this.project.ActorList[i]);
+				rowTitles.Add(this.project.ActorList[i]);
 			}
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.DegreeMob"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.DegreeMob")));
-			ElementList elementList2 = new ElementList();
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbAgree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridMAO.NbDisagree")));
+			rowTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.DegreeMob"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.DegreeMob")));
+			ElementList columnTitles = new ElementList();
 			for (int k = 0; k < this.project.ObjectiveList.Count; k++)
 			{
-				elementList2.Add(this.project.ObjectiveList[k]);
+				columnTitles.Add(this.project.ObjectiveList[k]);
 			}
-			elementList2.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob")));
-			matrixDefault2.Type = global::Peltatec.MatrixType.Matrix3MAO;
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGrid3MAO.Mob")));
+			matrix.Type = MatrixType.Matrix3MAO;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("Matrix3MAO"));
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, elementList, elementList2, 3, 1);
+			((FormGraphDataGrid)formGraph).drawGraph(matrix, rowTitles, columnTitles, 3, 1);
 		}
 	}
 }

@@ -31,23 +31,18 @@ namespace Peltatec
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
 			MatrixDefault matrixDefault = this.CreateMatrix();
-			ElementList elementList = new ElementList();
-			ElementList elementList2 = new ElementList();
+			ElementList columnTitles = new ElementList();
+			ElementList rowTitles = new ElementList();
 			// Row labels are 1-based. For example, row 0 is labelled 1.
 			for (int i = 0; i < this._eigenValues.Height; i++)
 			{
-				elementList2.Add(new Element(string.Concat(i + 1), string.Concat(new object[]
-				{
-					XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EV"),
-					" ",
-					i + 1
-				})));
+				rowTitles.Add(new Element((i + 1).ToString(), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EV") + " " + (i + 1)));
 			}
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EV"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EigenValues")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent")));
-			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul")));
-			matrixDefault.Type = global::Peltatec.MatrixType.MatrixAFC;
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault, elementList2, elementList, 0, 0);
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EV"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.EigenValues")));
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Percent")));
+			columnTitles.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAFCInertie.Cumul")));
+			matrixDefault.Type = MatrixType.MatrixAFC;
+			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault, rowTitles, columnTitles, 0, 0);
 		}
 		private MatrixDefault CreateMatrix()
 		{
@@ -57,36 +52,36 @@ namespace Peltatec
 			// Sorting writes -5000 into every entry of the old vector. The sorted copy replaces
 			// it, but anyone else holding that old vector sees it overwritten.
 			this._eigenValues = this.SortEigenValues();
-			double num = 0.0;
+			double total = 0.0;
 			for (int i = 0; i < this._eigenValues.Height; i++)
 			{
-				matrixDefault[i, 0] = (float)System.Math.Round((double)this._eigenValues[i], 2);
+				matrixDefault[i, 0] = (float)System.Math.Round(this._eigenValues[i], 2);
 				// The total is taken from unrounded values, so percentages use full precision even
 				// though the displayed values are rounded to 2 places.
-				num += (double)this._eigenValues[i];
+				total += this._eigenValues[i];
 			}
 			for (int i = 0; i < this._eigenValues.Height; i++)
 			{
 				// Each share is the eigenvalue divided by the total, times 100. For example, 0.3
 				// out of 1.2 gives 25. A total of zero gives NaN or infinity.
-				matrixDefault[i, 1] = (float)System.Math.Round((double)this.ComputeInertie(this._eigenValues[i], num), 2);
+				matrixDefault[i, 1] = (float)System.Math.Round(this.ComputeInertie(this._eigenValues[i], total), 2);
 			}
 			for (int i = 0; i < this._eigenValues.Height; i++)
 			{
 				// The cumulative value adds up the already rounded percentages, so rounding error
 				// is capped at 100 by the Min.
-				matrixDefault[i, 2] = (float)System.Math.Round((double)this.ComputeCumul(matrixDefault, i), 2);
+				matrixDefault[i, 2] = (float)System.Math.Round(this.ComputeCumul(matrixDefault, i), 2);
 			}
 			return matrixDefault;
 		}
 		private float ComputeCumul(MatrixDefault result, int j)
 		{
-			float num = 0f;
+			float cumul = 0f;
 			for (int i = 0; i <= j; i++)
 			{
-				num += result[i, 1];
+				cumul += result[i, 1];
 			}
-			return System.Math.Min(100f, num);
+			return System.Math.Min(100f, cumul);
 		}
 		/// <summary>
 		/// Selection sort in descending order. -5000 marks entries already taken, so the input
@@ -94,41 +89,41 @@ namespace Peltatec
 		/// </summary>
 		private VectorDefault SortEigenValues()
 		{
-			VectorDefault vectorDefault = new VectorDefault(this._eigenValues.Height);
-			double num = -5000.0;
-			int num2 = 0;
+			VectorDefault sorted = new VectorDefault(this._eigenValues.Height);
+			double max = -5000.0;
+			int maxIndex = 0;
 			for (int i = 0; i < this._eigenValues.Height; i++)
 			{
 				for (int j = 0; j < this._eigenValues.Height; j++)
 				{
-					if (num == -5000.0)
+					if (max == -5000.0)
 					{
-						num = (double)this._eigenValues[j];
-						num2 = j;
+						max = this._eigenValues[j];
+						maxIndex = j;
 					}
-					if (num < (double)this._eigenValues[j])
+					if (max < this._eigenValues[j])
 					{
-						num = (double)this._eigenValues[j];
-						num2 = j;
+						max = this._eigenValues[j];
+						maxIndex = j;
 					}
 				}
-				vectorDefault[i] = this._eigenValues[num2];
-				num = -5000.0;
-				this._eigenValues[num2] = -5000f;
+				sorted[i] = this._eigenValues[maxIndex];
+				max = -5000.0;
+				this._eigenValues[maxIndex] = -5000f;
 			}
-			return vectorDefault;
+			return sorted;
 		}
 		private float GetMax(double[] vector)
 		{
-			float num = -5000f;
+			float max = -5000f;
 			for (int i = 0; i < vector.Length; i++)
 			{
-				if (num < vector[i])
+				if (max < vector[i])
 				{
-					num = (float)vector[i];
+					max = (float)vector[i];
 				}
 			}
-			return num;
+			return max;
 		}
 		private float ComputeInertie(double eigenValue, double totalValue)
 		{

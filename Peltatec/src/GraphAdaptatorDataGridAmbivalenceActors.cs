@@ -20,20 +20,20 @@ namespace Peltatec
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAmbivalenceActors.Eq2"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAmbivalenceActors.Eq2")));
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAmbivalenceActors.Eq3"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridAmbivalenceActors.Eq3")));
 			MatrixDefault matrixDefault = new MatrixDefault(this.project.ActorList.Count, 3);
-			VectorDefault vectorDefault = (VectorDefault)this.project.Provide(MatrixType.Vector1EQ);
-			VectorDefault vectorDefault2 = (VectorDefault)this.project.Provide(MatrixType.Vector2EQ);
-			VectorDefault vectorDefault3 = (VectorDefault)this.project.Provide(MatrixType.Vector3EQ);
+			VectorDefault eq1 = (VectorDefault)this.project.Provide(MatrixType.Vector1EQ);
+			VectorDefault eq2 = (VectorDefault)this.project.Provide(MatrixType.Vector2EQ);
+			VectorDefault eq3 = (VectorDefault)this.project.Provide(MatrixType.Vector3EQ);
 			for (int i = 0; i < this.project.ActorList.Count; i++)
 			{
 				// Each of the three vectors must hold at least as many entries as there are
 				// actors.
-				matrixDefault[i, 0] = vectorDefault[i];
-				matrixDefault[i, 1] = vectorDefault2[i];
-				matrixDefault[i, 2] = vectorDefault3[i];
+				matrixDefault[i, 0] = eq1[i];
+				matrixDefault[i, 1] = eq2[i];
+				matrixDefault[i, 2] = eq3[i];
 			}
 			// The grid type is given as Vector1EQ even though the table combines all three
 			// vectors.
-			matrixDefault.Type = global::Peltatec.MatrixType.Vector1EQ;
+			matrixDefault.Type = MatrixType.Vector1EQ;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("AmbivalenceActors"));
 			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault, this.project.ActorList, elementList, 0, 0);
 		}

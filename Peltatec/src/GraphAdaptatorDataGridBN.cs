@@ -23,31 +23,31 @@ namespace Peltatec
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
 			MatrixDefault matrixDefault = this.project.Provide(this._matrixType);
-			MatrixDefault matrixDefault2 = new MatrixDefault(matrixDefault.Height, matrixDefault.Width + 1);
+			MatrixDefault matrix = new MatrixDefault(matrixDefault.Height, matrixDefault.Width + 1);
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
-					matrixDefault2[i, j] = matrixDefault[i, j];
+					matrix[i, j] = matrixDefault[i, j];
 				}
 			}
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
-				float num = 0f;
+				float sum = 0f;
 				for (int j = 0; j < matrixDefault.Width; j++)
 				{
 					// A signed sum is used here, unlike the absolute sums in the MAO views.
-					num += matrixDefault2[i, j];
+					sum += matrix[i, j];
 				}
 				// Sums are taken before the diagonal is masked, so diagonal values are still
 				// included.
-				matrixDefault2[i, matrixDefault.Width] = num;
+				matrix[i, matrixDefault.Width] = sum;
 			}
 			for (int i = 0; i < matrixDefault.Height; i++)
 			{
 				// float.MaxValue blanks the diagonal cells after summing, because an actor paired
 				// with itself has no displayed value.
-				matrixDefault2[i, i] = 3.40282347E+38f;
+				matrix[i, i] = float.MaxValue;
 			}
 			ElementList elementList = new ElementList();
 			for (int i = 0; i < this.project.ActorList.Count; i++)
@@ -55,9 +55,9 @@ namespace Peltatec
 				elementList.Add(this.project.ActorList[i]);
 			}
 			elementList.Add(new Element(XmlLabelHandler.GetMsg("GraphAdaptatorDataGridBN.Sum"), XmlLabelHandler.GetMsg("GraphAdaptatorDataGridBN.SumRows")));
-			matrixDefault2.Type = global::Peltatec.MatrixType.MatrixBN;
+			matrix.Type = MatrixType.MatrixBN;
 			InterfaceHelp.DynamicHelp(formGraph, XmlLabelHandler.GetMsg("MatrixBN"));
-			((FormGraphDataGrid)formGraph).drawGraph(matrixDefault2, this.project.ActorList, elementList, 0, 1);
+			((FormGraphDataGrid)formGraph).drawGraph(matrix, this.project.ActorList, elementList, 0, 1);
 		}
 	}
 }

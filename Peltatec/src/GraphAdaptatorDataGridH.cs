@@ -13,13 +13,11 @@ namespace Peltatec
 		}
 		protected override void computeAndDrawGraph(FormGraph formGraph)
 		{
-			ElementList elementList = new ElementList();
-			Element item = new Element(" H ", " H ");
-			ElementList elementList2 = new ElementList();
-			Element item2 = new Element(" H ", "Indicateur de stabilité du jeu H");
-			elementList.Add(item);
-			elementList2.Add(item2);
-			((FormGraphDataGrid)formGraph).drawGraph(this.project.Provide(this._matrixType), elementList2, elementList, 0, 0);
+			ElementList columnTitles = new ElementList();
+			ElementList rowTitles = new ElementList();
+			columnTitles.Add(new Element(" H ", " H "));
+			rowTitles.Add(new Element(" H ", "Indicateur de stabilité du jeu H"));
+			((FormGraphDataGrid)formGraph).drawGraph(this.project.Provide(this._matrixType), rowTitles, columnTitles, 0, 0);
 		}
 	}
 }
