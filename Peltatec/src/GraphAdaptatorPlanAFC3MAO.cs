@@ -11,21 +11,21 @@ namespace Peltatec
 		}
 
 		/// <summary>
-		/// The correspondence analysis of 3MAO places actors (columns) and objectives (rows) on one
+		/// The correspondence analysis of 3MAO places actors (rows) and objectives (columns) on one
 		/// map, using the first two factorial axes.
 		/// </summary>
 		protected override void computeAndDrawGraph (FormGraph formGraph)
 		{
-			MatrixDefault formGraphDataGrid = project.Provide (MatrixType.Matrix3MAO);
+			MatrixDefault matrix3MAO = project.Provide (MatrixType.Matrix3MAO);
 			
-			CorrespondenceAnalysis correspondence = new CorrespondenceAnalysis (formGraphDataGrid);
-			MatrixDefault actorValues = correspondence.MatrixColValues;
-			MatrixDefault objectiveValues = correspondence.MatrixRowValues;
+			CorrespondenceAnalysis correspondence = new CorrespondenceAnalysis (matrix3MAO);
+			MatrixDefault objectiveValues = correspondence.MatrixColValues;
+			MatrixDefault actorValues = correspondence.MatrixRowValues;
 			
 			// Both vectors use the same argument order, so that one index gives the x and y of the
 			// same point.
-			VectorDefault vectorColumn1 = CreateVectorCol1 (actorValues, objectiveValues);
-			VectorDefault vectorColumn2 = CreateVectorCol2 (actorValues, objectiveValues);
+			VectorDefault vectorColumn1 = CreateVectorCol1 (objectiveValues, actorValues);
+			VectorDefault vectorColumn2 = CreateVectorCol2 (objectiveValues, actorValues);
 
 			// The eigenvalues are stored so that the eigenvalue button (ShowVP) shows this
 			// analysis.
