@@ -11,20 +11,8 @@ namespace Peltatec
 		public GraphAdaptatorDataGrid2MAOR(string name, string description, MatrixType matrixType, Project project, string legend) : base(name, description, matrixType, project, legend)
 		{
 			this._formTitle = XmlLabelHandler.GetMsg("matrice2MAO");
-			string[] array = new string[12];
-			array[0] = XmlLabelHandler.GetMsg("legend2MAO1");
-			array[1] = "\r\n";
-			array[2] = XmlLabelHandler.GetMsg("legend2MAO2");
-			array[3] = "\r\n";
-			array[4] = XmlLabelHandler.GetMsg("legend2MAO3");
-			array[5] = "\r\n";
-			array[6] = XmlLabelHandler.GetMsg("legend2MAO4");
-			array[7] = "\r\n";
-			array[8] = XmlLabelHandler.GetMsg("legend2MAO5");
-			array[9] = "\r\n";
-			array[10] = XmlLabelHandler.GetMsg("legend2MAO6");
-			array[11] = "\r\n";
-			this.Legend = string.Concat(array);
+			this.Legend = XmlLabelHandler.GetMsg("legend2MAO1") + "\r\n" + XmlLabelHandler.GetMsg("legend2MAO2") + "\r\n" + XmlLabelHandler.GetMsg("legend2MAO3") + "\r\n"
+				+ XmlLabelHandler.GetMsg("legend2MAO4") + "\r\n" + XmlLabelHandler.GetMsg("legend2MAO5") + "\r\n" + XmlLabelHandler.GetMsg("legend2MAO6") + "\r\n";
 			this.FloatDisplay = false;
 			this.ReadOnly = true;
 		}

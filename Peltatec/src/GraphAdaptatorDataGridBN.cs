@@ -10,13 +10,7 @@ namespace Peltatec
 		public GraphAdaptatorDataGridBN(string name, string description, MatrixType matrixType, Project project, string legend) : base(name, description, matrixType, project, legend)
 		{
 			this._formTitle = XmlLabelHandler.GetMsg("matriceBN");
-			string[] array = new string[5];
-			array[0] = XmlLabelHandler.GetMsg("legendBN1");
-			array[1] = "\r\n";
-			array[2] = XmlLabelHandler.GetMsg("legendBN2");
-			array[3] = "\r\n";
-			array[4] = XmlLabelHandler.GetMsg("legendBN3");
-			this.Legend = string.Concat(array);
+			this.Legend = XmlLabelHandler.GetMsg("legendBN1") + "\r\n" + XmlLabelHandler.GetMsg("legendBN2") + "\r\n" + XmlLabelHandler.GetMsg("legendBN3");
 			this.FloatDisplay = false;
 			this.ReadOnly = true;
 		}
