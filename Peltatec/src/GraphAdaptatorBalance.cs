@@ -81,8 +81,7 @@ namespace Peltatec
             public override void ConstructFormAndPasteEmfToClipBoard()
             {                                
                 // Uses a temporary form when none is linked; it is closed and unlinked after
-                // copying, and an already linked form stays open.
-                FormGraph formGraph = _lnkGraph;
+                // copying, and an already linked form is closed as well.
                 if (_lnkGraph == null)
                 {
                     _lnkGraph = new FormGraphBalance(project, this, _formTitle);
@@ -90,11 +89,8 @@ namespace Peltatec
 
                 computeAndDrawGraph(_lnkGraph);                
                 _lnkGraph.SendToClipboard();              
-                if (formGraph == null)
-                {
-                    _lnkGraph.Close();
-                    _lnkGraph = null;
-                }
+                _lnkGraph.Close();
+                _lnkGraph = null;
             }
 
             /// <summary>

@@ -78,20 +78,14 @@ namespace Peltatec
         /// </summary>
         public override void ConstructFormAndPasteEmfToClipBoard()
         {
-            FormGraph formGraph = _lnkGraph;
             if (_lnkGraph == null)
-            {
                 _lnkGraph = new FormGraphLayout(project, this, _formTitle, "© WELVETEC-QUANENIX-PELTATEC");
-                _lnkGraph.WindowState = FormWindowState.Maximized;
-            }
+            _lnkGraph.WindowState = FormWindowState.Maximized;
             // Unlike FormGraphObject, this path does not set GDIFont when it builds a new window.
             computeAndDrawGraph(_lnkGraph);
             _lnkGraph.SendToClipboard();
-            if (formGraph == null)
-            {
-                _lnkGraph.Close();
-                _lnkGraph = null;
-            }
+            _lnkGraph.Close();
+            _lnkGraph = null;
         }
         /// <summary>
         /// An open window is sent as it stands. Otherwise a temporary window is built, drawn, sent

@@ -172,20 +172,15 @@ namespace Peltatec
 		/// </summary>
 		public override void ConstructFormAndPasteEmfToClipBoard ()
 		{
-			FormGraph formGraph = _lnkGraph;
 			if (_lnkGraph == null)
-			{
 				_lnkGraph = new FormGraphPlan (project, this, _formTitle, "", "", "© WELVETEC-QUANENIX-PELTATEC");
-				// Maximizing first gives the largest drawing area for the copied image.
-				_lnkGraph.WindowState = FormWindowState.Maximized;
-			}
+			
+			// Maximizing first gives the largest drawing area for the copied image.
+			_lnkGraph.WindowState = FormWindowState.Maximized;
 			computeAndDrawGraph (_lnkGraph);
 			_lnkGraph.SendToClipboard ();
-			if (formGraph == null)
-			{
-				_lnkGraph.Close ();
-				_lnkGraph = null;
-			}
+			_lnkGraph.Close ();
+			_lnkGraph = null;
 		}
 
 		/// <summary>
