@@ -70,6 +70,8 @@ namespace Peltatec
             // The same exact-value lookup as in MatricialAnalysisTools; if there is no match,
             // position 0 is used.
             int posOfMax = GetPosValue(DMatrix, (float)max1);
+            // The first eigenvalue's cell is cleared, so a second eigenvalue tied with it is found in its own column.
+            DMatrix[posOfMax, posOfMax] = float.NaN;
             int posOfMax2 = GetPosValue(DMatrix, (float)max2);
             MatrixDefault reducedPassageMatrix = GetReducePassageMatrix(PassageMatrix, posOfMax, posOfMax2);
 
@@ -351,12 +353,17 @@ namespace Peltatec
 			double[] eigenValuesList = svd.Eigenvalues;
 
 			double max = 0;
+			bool max1Skipped = false;
 
-			//The values equal to max1 are skipped so that the biggest value is not returned again
+			//One value equal to max1 is skipped so that the biggest value is not returned again; a tie with it is kept
 			for (int i = 0 ; i < eigenValuesList.Length ; i++)
 			{
-				// If no positive value differs from max1, the result is 0.
-				if (eigenValuesList[i] > max && eigenValuesList[i] != max1)
+				// If no other value is positive, the result is 0.
+				if (!max1Skipped && eigenValuesList[i] == max1)
+				{
+					max1Skipped = true;
+				}
+				else if (eigenValuesList[i] > max)
 				{
 					max = eigenValuesList[i];
 				}

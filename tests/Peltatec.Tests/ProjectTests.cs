@@ -259,6 +259,7 @@ namespace Peltatec.Tests
 
 		/// <summary>
 		/// d(1,0) = 5 > d(1,2) + d(2,0) = 3: the correction constant is 5 - 2 - 1 = 2, so the map keeps 7, 3 and 4.
+		/// Three items at distance 1 from each other are drawn at distance 1.
 		/// </summary>
 		[Fact]
 		public void DistanceAnalysisCorrectsByTheTriangleConstant()
@@ -270,6 +271,11 @@ namespace Peltatec.Tests
 			MatrixDefault x = new DistanceAnalyse(d, false).AnalyseDistance();
 			Func<int, int, double> dist = (i, j) => Math.Round(Math.Sqrt(Math.Pow(x[i, 0] - x[j, 0], 2) + Math.Pow(x[i, 1] - x[j, 1], 2)), 2);
 			Assert.Equal(new[] { 7.0, 3.0, 4.0 }, new[] { dist(0, 1), dist(0, 2), dist(1, 2) });
+
+			// Three items at the same distance: the two tied eigenvalues give both axes, so the map is a triangle
+			d[0, 1] = d[1, 0] = d[0, 2] = d[2, 0] = d[1, 2] = d[2, 1] = 1;
+			x = new DistanceAnalyse(d, false).AnalyseDistance();
+			Assert.Equal(new[] { 1.0, 1.0, 1.0 }, new[] { dist(0, 1), dist(0, 2), dist(1, 2) });
 		}
 	}
 }
