@@ -816,9 +816,11 @@ namespace Peltatec
                         XmlDocument _XmlSubDoc = new XmlDocument();
                         for (int j = 0; j < _XmlinterviewList.Count; j++)
                         {
-                            // Each interview is reparsed on its own, so date, content and
-                            // interviewer are taken from this interview only.
+                            // Each interview is reparsed on its own, so its fields are taken
+                            // from this interview only.
                             _XmlSubDoc.LoadXml(_XmlinterviewList[j].OuterXml);
+                            // The optional fields of the interviewed are emptied, so an interview without them takes none from an earlier one.
+                            interviewedfunction = interviewedContact = interviewedCompany = null;
                             //tmp node des enfants t'une interview
                             // récupération t'un interviewé dans l'interview
                             if (_XmlSubDoc.GetElementsByTagName("interviewer", "").Count != 0)

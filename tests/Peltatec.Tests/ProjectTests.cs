@@ -101,6 +101,7 @@ namespace Peltatec.Tests
 			Project saved = Sample(main);
 			saved.AddUser("Eve", "Lee", "eve@lee", "123", "Main street", "Corp", "Mayor", "Chair", "none");
 			saved.Abstract = "Summary";
+			((Actor)saved.ActorList[1]).AddInterview("Dan", "Bob", new DateTime(2020, 1, 3), "call", "", "", "");
 			string file = TempFile();
 			saved.FileName = file;
 			// File > Save on a project that has a file name
@@ -121,6 +122,9 @@ namespace Peltatec.Tests
 			Interview interview = a1.GetInterview(0);
 			Assert.Equal(new object[] { "Ann", "Bob", new DateTime(2020, 1, 2), "talk", "chief", "Corp" },
 				new object[] { interview.Interviewed, interview.Interviewer, interview.Date, interview.Content, interview.Function, interview.Company });
+			// A2's interview has no function and no company, and takes none from A1's
+			interview = ((Actor)p.ActorList[1]).GetInterview(0);
+			Assert.Equal(new[] { "Dan", "", "" }, new[] { interview.Interviewed, interview.Function ?? "", interview.Company ?? "" });
 			Assert.Equal(new[] { "Objective 1/O1/first/Tax", "Objective 2/O2//Jobs" },
 				p.ObjectiveList.Cast<Objective>().Select(o => o.LongLabel + "/" + o.ShortLabel + "/" + o.Description + "/" + o.Topic));
 			User u = (User)p.UserList[0];
