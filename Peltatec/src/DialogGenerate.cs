@@ -1121,10 +1121,17 @@ namespace Peltatec
 		/// </summary>
 		private void BuildWordReportThread()
 		{	
+			try
+			{
 			if(!_print)			
 			  GenerateWordReport(_filename, checkBoxPrint.Checked, checkBoxCloseWord.Checked);
 		    else
 		      GenerateWordReport(_filename, true , false);
+			}
+			catch(Exception e)
+			{
+				MessageBox.Show(XmlLabelHandler.GetMsg("ErreurRapport")+".\r\n"+e.Message, XmlLabelHandler.GetMsg("Erreur"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
 		}
 		
 		/// <summary>
@@ -1285,6 +1292,8 @@ namespace Peltatec
 			    // prompt appears mid-generation. The previous value is restored after printing.
 			    bool InteractiveListBox = GDIListView.Instance.ShowFontSelectionDialog;
                 GDIListView.Instance.ShowFontSelectionDialog = false;        
+			    try
+			    {
 			    // openWord is passed to the template loader, which decides whether Word is
 			    // visible.
 			    wordEditor.LoadTemplate(((Peltatec)_project.ParentForm).TemplateFile, openWord);		
@@ -1299,6 +1308,9 @@ namespace Peltatec
 			    wordEditor.Close();
 			    if(print)
 				    wordEditor.Print();
+			    }
+			    finally
+			    {
                 GDIListView.Instance.ShowFontSelectionDialog = InteractiveListBox;
 
                 // The progress dialog belongs to its own thread, so it is closed through Invoke,
@@ -1314,6 +1326,7 @@ namespace Peltatec
                         _dialogProgress = null;
                     }));
                 }
+			    }
 			    MessageBox.Show(XmlLabelHandler.GetMsg("SuccesRapport"),XmlLabelHandler.GetMsg("CreationRapport") , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}

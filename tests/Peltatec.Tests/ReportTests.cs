@@ -54,9 +54,9 @@ namespace Peltatec.Tests
 
 		/// <summary>
 		/// What OK does once the file is chosen (ValidateGeneration after its save dialog): the dialog closes, the
-		/// selection is read and the worker thread writes the report; its closing message box is answered here.
+		/// selection is read and the worker thread writes the report; its closing message box, titled by the message box, is answered here.
 		/// </summary>
-		static void Generate(DialogGenerate dialog, string file)
+		static void Generate(DialogGenerate dialog, string file, string box = "CreationRapport")
 		{
 			typeof(DialogGenerate).GetField("_filename", Private).SetValue(dialog, file);
 			dialog.Close();
@@ -73,8 +73,8 @@ namespace Peltatec.Tests
 						f.BeginInvoke(new MethodInvoker(f.Close));
 					}
 			Assert.False(worker.IsAlive);
-			// only the closing message, no error
-			Assert.Equal(new[] { MainWindow.Msg("CreationRapport") }, boxes.Select(f => f.Text));
+			// only the closing message
+			Assert.Equal(new[] { MainWindow.Msg(box) }, boxes.Select(f => f.Text));
 			// the progress dialog was closed by the worker
 			Assert.Null(Get<Form>(dialog, "_dialogProgress"));
 		}
@@ -120,6 +120,10 @@ namespace Peltatec.Tests
 				Assert.Equal("MicmacBlockText", style("The actors agree on employment."));
 				Assert.Equal("Peltatec - Energy", doc.MainDocumentPart.HeaderParts.Single().Header.InnerText);
 			}
+
+			// a target that cannot be opened for writing gives the error message, and the program goes on
+			dialog = OpenDialog(NewProject(), "menuItemGenerateReport_Click", "List of actors");
+			Generate(dialog, Directory.CreateDirectory(NewFile()).FullName, "Erreur");
 		}
 
 		[Fact]
