@@ -712,6 +712,8 @@ namespace Peltatec
 			// For 2MAO, only the rows are swapped here.
 			matrix2Mao.SwapRows(idx, idx + translate);
 			_project.getGraphAdaptatorList(MatrixType.Matrix2MAO)[0].update(); 
+			// The computed matrices and open views follow the new order
+			_project.UpdateAll();
 
 			UpdateData();
 			// UpdateData clears the items, so the moved actor is selected again at its new

@@ -572,6 +572,8 @@ namespace Peltatec
 
 			// Mettre à jour le graphique
 			_project.getGraphAdaptatorList(MatrixType.Matrix2MAO)[0].update();
+			// The computed matrices and open views follow the new order
+			_project.UpdateAll();
 
 			// UpdateData rebuilds every item, which clears the selection. The moved item has to be
 			// reselected after this call, not before.

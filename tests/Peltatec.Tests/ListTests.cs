@@ -123,6 +123,9 @@ namespace Peltatec.Tests
 			project.Provide(MatrixType.MatrixMID)[0, 1] = 3;
 			project.Provide(MatrixType.MatrixMID)[1, 0] = 1;
 			project.Provide(MatrixType.Matrix2MAO)[0, 0] = 2;
+			project.UpdateAll();
+			MatrixDefault midi = project.Provide(MatrixType.MatrixMIDI);
+			float[] midiAB = { midi[0, 1], midi[1, 0] };
 			// The list as Data > Actors > List builds it, shown on its own since the main window is
 			// hidden here: a modal dialog then disables and enables it again.
 			DialogActorList list = new DialogActorList(project);
@@ -132,6 +135,8 @@ namespace Peltatec.Tests
 			Assert.Equal("Actor A", list.LView.Items[1].SubItems[1].Text);
 			Assert.Equal(new float[] { 3, 1, 2 }, new[] { project.Provide(MatrixType.MatrixMID)[1, 0],
 				project.Provide(MatrixType.MatrixMID)[0, 1], project.Provide(MatrixType.Matrix2MAO)[1, 0] });
+			// the computed MIDI follows the move
+			Assert.Equal(midiAB, new[] { midi[1, 0], midi[0, 1] });
 
 			// A-Z puts A first again, and its row and column go with it
 			Call(list, "buttonSort_Click", null, EventArgs.Empty);
