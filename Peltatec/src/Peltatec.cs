@@ -2573,7 +2573,8 @@ namespace Peltatec
 				if ( result == DialogResult.Yes)
 				{
 					FileSaveProject();
-					if (project.FileName=="")
+					// A Save As cancelled or a save that failed keeps the project open
+					if (project.FileName=="" || project.HasChanged)
 						return false;
 				}
 				else if(result == DialogResult.Cancel)
@@ -2644,6 +2645,8 @@ namespace Peltatec
 			{
 				this.Cursor=System.Windows.Forms.Cursors.WaitCursor;
 				this.project.SaveFile(this.saveFileDialog.FileName);
+				// SaveFile has shown its error and left the project changed: it keeps its file name and stays changed
+				if (project.HasChanged) { this.Cursor=System.Windows.Forms.Cursors.Default; return; }
 				project.FileName=saveFileDialog.FileName;
 				project.HasChanged=false;
 				this.Cursor=System.Windows.Forms.Cursors.Default;

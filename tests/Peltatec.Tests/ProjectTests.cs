@@ -173,6 +173,12 @@ namespace Peltatec.Tests
 			Assert.False(main.FileCloseCurrentProject());
 			Assert.Same(p, Get<Project>(main, "project"));
 
+			// Yes with a save that fails shows the error and keeps the project open
+			p.FileName = Directory.CreateDirectory(TempFile()).FullName;
+			Answer("DialogConfirmation", f => { Answer("MessageBoxForm", g => g.Close()); ((Button)f.AcceptButton).PerformClick(); });
+			Assert.False(main.FileCloseCurrentProject());
+			Assert.Same(p, Get<Project>(main, "project"));
+
 			string file = TempFile();
 			p.FileName = file;
 			Answer("DialogConfirmation", f => ((Button)f.AcceptButton).PerformClick());
