@@ -116,8 +116,8 @@ namespace Peltatec
         /// </summary>
         public Project(string FileName, Form parentForm) : this(parentForm)
         {
-            // The chained constructor has already built an empty project. A failed open leaves
-            // that empty project in place, with HasChanged still true.
+            // The chained constructor has already built an empty project. A failed open is
+            // reported and marked in LoadFailed, so the caller keeps the project it has open.
             try
             {
                 OpenFile(FileName);
@@ -125,8 +125,10 @@ namespace Peltatec
                 // throwing in that case.
                 _hasChanged = false;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                MessageBox.Show(e.Message, XmlLabelHandler.GetMsg("Erreur") + " " + FileName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _isValidXML = false;
             }
         }
 

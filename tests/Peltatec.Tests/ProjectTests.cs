@@ -150,6 +150,16 @@ namespace Peltatec.Tests
 			Call(main, "LoadFile", file);
 			Assert.Equal("Error " + file, caption);
 			Assert.Same(open, Get<Project>(main, "project"));
+
+			// A file saved after an actor was renamed as another: the duplicate is refused, then the load as a whole
+			file = TempFile();
+			open.SaveFile(file);
+			File.WriteAllText(file, File.ReadAllText(file, latin1).Replace(">A2<", ">A1<").Replace("Actor A2", "Actor A1"), latin1);
+			caption = null;
+			Answer("MessageBoxForm", f => { f.Close(); Answer("MessageBoxForm", g => { caption = g.Text; g.Close(); }); });
+			Call(main, "LoadFile", file);
+			Assert.Equal("Error " + file, caption);
+			Assert.Same(open, Get<Project>(main, "project"));
 		}
 
 		[Fact]
