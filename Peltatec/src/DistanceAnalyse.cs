@@ -70,7 +70,8 @@ namespace Peltatec
             // The same exact-value lookup as in MatricialAnalysisTools; if there is no match,
             // position 0 is used.
             int posOfMax = GetPosValue(DMatrix, (float)max1);
-            // The first eigenvalue's cell is cleared, so a second eigenvalue tied with it is found in its own column.
+            // The first eigenvalue's cell is cleared, so a second eigenvalue tied with it is found
+            // in its own column.
             DMatrix[posOfMax, posOfMax] = float.NaN;
             int posOfMax2 = GetPosValue(DMatrix, (float)max2);
             MatrixDefault reducedPassageMatrix = GetReducePassageMatrix(PassageMatrix, posOfMax, posOfMax2);
@@ -355,7 +356,8 @@ namespace Peltatec
 			double max = 0;
 			bool max1Skipped = false;
 
-			//One value equal to max1 is skipped so that the biggest value is not returned again; a tie with it is kept
+			//One value equal to max1 is skipped so that the biggest value is not returned again;
+			//a second value equal to it is kept
 			for (int i = 0 ; i < eigenValuesList.Length ; i++)
 			{
 				// If no other value is positive, the result is 0.

@@ -2645,7 +2645,8 @@ namespace Peltatec
 			{
 				this.Cursor=System.Windows.Forms.Cursors.WaitCursor;
 				this.project.SaveFile(this.saveFileDialog.FileName);
-				// SaveFile has shown its error and left the project changed: it keeps its file name and stays changed
+				// A failed save has shown its error and left the project changed; the project then
+				// keeps its file name.
 				if (project.HasChanged) { this.Cursor=System.Windows.Forms.Cursors.Default; return; }
 				project.FileName=saveFileDialog.FileName;
 				project.HasChanged=false;

@@ -821,7 +821,8 @@ namespace Peltatec
                             // Each interview is reparsed on its own, so its fields are taken
                             // from this interview only.
                             _XmlSubDoc.LoadXml(_XmlinterviewList[j].OuterXml);
-                            // The optional fields of the interviewed are emptied, so an interview without them takes none from an earlier one.
+                            // The optional fields of the interviewed are emptied, so an interview
+                            // without them takes none from an earlier one.
                             interviewedfunction = interviewedContact = interviewedCompany = null;
                             //tmp node des enfants t'une interview
                             // récupération t'un interviewé dans l'interview

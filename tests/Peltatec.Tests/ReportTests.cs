@@ -54,7 +54,7 @@ namespace Peltatec.Tests
 
 		/// <summary>
 		/// What OK does once the file is chosen (ValidateGeneration after its save dialog): the dialog closes, the
-		/// selection is read and the worker thread writes the report; its closing message box, titled by the message box, is answered here.
+		/// selection is read and the worker thread writes the report; its one message box, titled by the message named box, is answered here.
 		/// </summary>
 		static void Generate(DialogGenerate dialog, string file, string box = "CreationRapport")
 		{
@@ -73,7 +73,7 @@ namespace Peltatec.Tests
 						f.BeginInvoke(new MethodInvoker(f.Close));
 					}
 			Assert.False(worker.IsAlive);
-			// only the closing message
+			// only that message
 			Assert.Equal(new[] { MainWindow.Msg(box) }, boxes.Select(f => f.Text));
 			// the progress dialog was closed by the worker
 			Assert.Null(Get<Form>(dialog, "_dialogProgress"));
